@@ -44,7 +44,7 @@ public class TelaResposta : MonoBehaviour {
 
 	public ControleSlider contador;
 
-	void onAwake(){
+	void Awake(){
 		contador = FindObjectOfType<ControleSlider>();
 	}
 	private void OnEnable() {
