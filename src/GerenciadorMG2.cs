@@ -266,7 +266,7 @@ public class GerenciadorMG2 : MonoBehaviour {
 		
 		valor[0] =  (int)Mathf.Round(taxa_in * max_alim);
 		valor[1] =  (int)Mathf.Round(taxa_pro * max_alim);
-		valor[2] = max_alim - valor[0] + valor[1];
+		valor[2] = max_alim - (valor[0] + valor[1]);
 		
         for (int i = 0; i < max_alim; i++)
         {

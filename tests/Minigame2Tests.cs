@@ -98,6 +98,9 @@ public class Minigame2Tests
                 var perguntas = Jogo.Achar<GerenciadorMG2>().infoPergunta;
                 Assert.Equal(10, perguntas.Count);
                 Assert.Equal(20, perguntas.SelectMany(p => p.alimento).Distinct().Count());
+                // the right foods keep the cycle's rates: 4, 3 and 3 of each level
+                var niveis = perguntas.Select(p => AlimentoInfo.valueOf(p.alimento[p.ladoCorreto] - 1).np).ToList();
+                Assert.Equal(new[] { 4, 3, 3 }, new[] { 0, 1, 2 }.Select(np => niveis.Count(x => x == np)));
                 foreach (RowPergunta p in perguntas)
                 {
                     int certo = AlimentoInfo.valueOf(p.alimento[p.ladoCorreto] - 1).np;
