@@ -18,7 +18,6 @@ namespace Host.Cenas
             {
                 M.Com<gameData>("GameData");
                 GameObject jogo = M.Obj("canvasJogo");
-                jogo.AddComponent<Canvas>();
                 GameObject objGerente = M.Obj("gerenciador", jogo);
                 gerenciadorMG4 g = objGerente.AddComponent<gerenciadorMG4>();
                 objGerente.AddComponent<ListasMG4>();
@@ -34,10 +33,11 @@ namespace Host.Cenas
                 g.panelFeedback = M.Obj("panelFeedback", jogo);
                 for (int i = 1; i <= 4; i++)
                 {
-                    g.smiles.Add(M.Obj("smile" + i, g.panelFeedback, 100 + 120 * (i - 1), -40).AddComponent<Image>());
+                    g.smiles.Add(M.Com<Image>("smile" + i, g.panelFeedback));
                     g.txtGrupoFeedback.Add(M.Texto("grupo" + i, g.panelFeedback));
                     g.imgItemFeedback.Add(M.Com<Image>("feedback" + i, g.panelFeedback));
                 }
+                // The two buttons call the methods that their names point to: the next round, and the feedback screen.
                 g.btnProsseguir = M.Botao("btnProsseguir", jogo, g, "reset").gameObject;
                 g.imgSmile = Resources.Load<Sprite>("smile");
                 g.imgSad = Resources.Load<Sprite>("sad");
