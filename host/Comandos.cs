@@ -41,6 +41,7 @@ namespace Host
         /// <summary>Holds the keys for one frame, or for the given seconds, then lets them go.</summary>
         static void Tecla(List<KeyCode> teclas, float segundos)
         {
+            if (teclas.Any(Input.GetKeyUp)) Player.Quadro(); // a key let go by the last command is seen up before it is pressed again
             Input.Segurar(teclas);
             Player.Quadro();
             Player.Rodar(segundos - Player.Passo);
