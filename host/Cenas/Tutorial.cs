@@ -1,6 +1,6 @@
 // Layout of the platform tutorial "TutorialPlataforma": the sign panels that ControlePlacas steps
 // through, the player with its meters and HUD, and along the way an ultra-processed food, water,
-// an in natura food, a processed food and the door, each behind a blocking collider.
+// an in natura food, a processed food and the door, each with a blocking collider past it.
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.StandIn;
