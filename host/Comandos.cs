@@ -97,13 +97,15 @@ namespace Host
             Player.Quadro();
         }
 
-        /// <summary>Prints each active text, button, slider and image with a sprite, in drawing order.</summary>
+        /// <summary>Prints each active text, input field, button, slider and image with a sprite, in drawing order.</summary>
         public static void Mostrar()
         {
             foreach (GameObject g in Player.EmOrdem().Where(g => g.activeInHierarchy))
             {
                 Text t = g.GetComponent<Text>();
                 if (t != null && t.enabled) Console.WriteLine(g.name + ": " + t.text.Replace("\n", " / "));
+                InputField f = g.GetComponent<InputField>();
+                if (f != null) Console.WriteLine(g.name + ": " + f.text.Replace("\n", " / "));
                 Button b = g.GetComponent<Button>();
                 if (b != null) Console.WriteLine("[" + g.name + (b.interactable ? "]" : " off]"));
                 Slider s = g.GetComponent<Slider>();

@@ -1,5 +1,5 @@
 /*
- * Exposes a public isCollision flag that OnCollisioEnter2D sets to true; nothing in this class
+ * Exposes a public isCollision flag that OnCollisionEnter2D sets to true; nothing in this class
  * ever clears it.
  */
 using UnityEngine;
@@ -19,7 +19,7 @@ public class Colisao1 : MonoBehaviour
         
     }
 
-    void OnCollisioEnter2D(Collision2D colisor)
+    void OnCollisionEnter2D(Collision2D colisor)
     {
         isCollision = true;
     }
