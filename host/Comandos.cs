@@ -31,7 +31,7 @@ namespace Host
                 case "key": Tecla(p[1].Split('+').Select(Codigo).ToList(), p.Length > 2 ? Numero(p[2]) : 0); break;
                 case "click": Clicar(p[1]); break;
                 case "select": Ativo<Dropdown>(p[1]).value = int.Parse(p[2]); Player.Quadro(); break;
-                case "type": Ativo<InputField>(p[1]).text = p.Length > 2 ? p[2] : ""; Player.Quadro(); break;
+                case "type": Ativo<InputField>(p[1]).text = p.Length > 2 ? p[2].Replace("\\n", "\n") : ""; Player.Quadro(); break;
                 case "drag": Arrastar(p[1], p[2]); break;
                 case "collide": Colidir(p[1]); break;
                 case "add": Adicionar(p[1]); break;
