@@ -139,6 +139,9 @@ public class ControleInicio : MonoBehaviour {
     //Carrega a nova tela e destroi o objeto atual
     public GameObject CarregaTela(GameObject nome)
     {
+        if (nome == TelaCerto) { score.IncAcertos(); score.SomaPonto(score.valor_ponto); } // acerto soma pontos
+        else { score.IncErros(); if (score.isOmissao) score.TiraPonto(score.valor_ponto); } // só a omissão perde pontos
+        gerenciador.IncrementaIndexNumber(); // o próximo ControleInicio lê o próximo alimento
         Destroy(this.gameObject);
         tela = Instantiate(nome);
         return tela;

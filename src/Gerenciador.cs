@@ -91,8 +91,11 @@ public class Gerenciador : MonoBehaviour
 
         if (indice_do_item >= System.Int32.Parse(max_alim))
         {
+            if (tela.activeSelf) return; // a tela de inventário (tela) abre uma só vez
             Debug.Log("Gerenciador: Atingiu o max_alim!!! GameOver");
-            UnityEngine.SceneManagement.SceneManager.LoadScene("menu");
+            tela.GetComponent<TelaInventario>().passouFase = FindObjectOfType<Score>().isChave;
+            tela.SetActive(true);
+            return;
         }
         //Pega um item do vetor sorteado
         item = GetItemNumberByIndex(indice_do_item);

@@ -57,7 +57,7 @@ public class FeedBackMg1 : MonoBehaviour
 
         maincameramg1 = GameObject.FindWithTag("MainCamera");
 
-        nivel.text = "Nível: " + dados.matriz_nivel[dados.geral.nivel-1];
+        nivel.text = "Nível: " + dados.matriz_nivel[dados.geral.nivel];
         Debug.Log("FeedBackMg1: O nível vale: " + nivel.text);
 
         total_erros.text = "Total de Erros: " + dados.total_de_erros;

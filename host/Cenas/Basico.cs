@@ -1,0 +1,111 @@
+// Minigame 1: "basico" (the processing-level quiz and its inventory screen) and "feedback1".
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.StandIn;
+using UnityEngine.UI;
+
+namespace Host.Cenas
+{
+    public static class Basico
+    {
+        public static void Registrar()
+        {
+            Player.Layouts["basico"] = () =>
+            {
+                Comum();
+                // Created before Score and the question screen: their Start reads what Gerenciador.Start sets.
+                Gerenciador g = Monta.Com<Gerenciador>("Gerenciador");
+                g.ciclo_atual = 1; // the first cycle; Score.GetNivel and the cycles table need 1 to 3
+                Monta.Com<LeCiclosCSV>("LeCiclosCSV", g.gameObject);
+                Monta.Com<Score>("Score").valor_ponto = 10; // the points a right answer earns
+
+                ControleInicio prefab = Pergunta(Monta.Prefab(Monta.Obj("TelaPergunta")));
+                GameObject certo = Resposta("TelaCerto", "Acertou!", prefab.gameObject);
+                GameObject erro = Resposta("TelaErro", "Errou!", prefab.gameObject);
+                foreach (ControleInicio ci in new[] { prefab, Pergunta(Monta.Obj("TelaPergunta")) })
+                {
+                    ci.TelaCerto = certo;
+                    ci.TelaErro = erro;
+                }
+
+                g.tela = Inventario(); // the screen that the end of the cycle opens
+            };
+
+            Player.Layouts["feedback1"] = () =>
+            {
+                Comum();
+                FeedBackMg1 f = Monta.Com<FeedBackMg1>("FeedBackMg1");
+                GameObject o = f.gameObject;
+                f.nivel = Monta.Texto("nivel", o);
+                f.total_alimentos = Monta.Texto("total_alimentos", o);
+                f.total_acertos = Monta.Texto("total_acertos", o);
+                f.total_erros = Monta.Texto("total_erros", o);
+                f.total_tempo = Monta.Texto("total_tempo", o);
+                f.tempo_utilizado = Monta.Texto("tempo_utilizado", o);
+                f.inventario = Monta.Texto("inventario", o);
+                f.pontos = Monta.Texto("pontos", o);
+                f.bonus = Monta.Texto("bonus", o);
+                f.total_pontos = Monta.Texto("total_pontos", o);
+                f.velocidade_inicial = Monta.Texto("velocidade_inicial", o);
+                f.pulo_inicial = Monta.Texto("pulo_inicial", o);
+            };
+        }
+
+        static void Comum()
+        {
+            Monta.Com<gameData>("GameData");
+            Monta.Com<Camera>("Main Camera", tag: "MainCamera");
+        }
+
+        /// <summary>The question screen: ControleInicio and all that it reads.</summary>
+        static ControleInicio Pergunta(GameObject tela)
+        {
+            ControleInicio ci = tela.AddComponent<ControleInicio>();
+            Monta.Com<Pergunta>("Pergunta", tela).text = Monta.Com<Text>("pergunta", tela);
+            ci.descricao_alimento = Monta.Texto("descricao_alimento", tela);
+            ci.alimento = Monta.Com<SpriteRenderer>("alimento", tela).gameObject;
+            ci.alternativaA = Monta.Texto("alternativaA", Monta.Botao("BotaoA", tela, ci, "BotaoA").gameObject);
+            ci.alternativaB = Monta.Texto("alternativaB", Monta.Botao("BotaoB", tela, ci, "BotaoB").gameObject);
+            ci.numero_alimentos = Monta.Texto("numero_alimentos", tela);
+            ci.cron = Monta.Texto("cron", tela);
+            ci.pontos = Monta.Texto("pontos", tela);
+            ci.slider = Monta.Barra("slider", tela, 0, 1);
+            return ci;
+        }
+
+        /// <summary>The right or wrong screen: after its time, the next question.</summary>
+        static GameObject Resposta(string nome, string texto, GameObject pergunta)
+        {
+            EscapeTimer e = Monta.Com<EscapeTimer>(nome);
+            Monta.Prefab(e.gameObject);
+            Monta.Texto("texto", e.gameObject, texto);
+            e.tela = pergunta;
+            return e.gameObject;
+        }
+
+        /// <summary>The inventory screen, inactive until the cycle ends.</summary>
+        static GameObject Inventario()
+        {
+            TelaInventario t = Monta.Com<TelaInventario>("TelaInventario", ativo: false);
+            GameObject o = t.gameObject;
+            t.audiosource = o.AddComponent<AudioSource>();
+            t.timeLeft = 10; // seconds before it leaves by itself
+            foreach (string nome in new[] { "chave", "mapa", "po", "pocao", "cajado" })
+            {
+                GameObject item = Monta.Obj(nome, o);
+                Monta.Com<SpriteRenderer>("imagem", item);
+                Monta.Com<SpriteRenderer>("brilho", item); // the glow: the second child
+                t.itensMagicos.Add(item);
+                SpriteRenderer bloqueado = Monta.Com<SpriteRenderer>("bloqueado", item);
+                bloqueado.enabled = false;
+                t.imgBloqueado.Add(bloqueado);
+            }
+            t.personagem.Add(Monta.Com<SpriteRenderer>("personagem_feliz", o));
+            t.personagem.Add(Monta.Com<SpriteRenderer>("personagem_triste", o));
+            t.txtInfo = Monta.Texto("txtInfo", o);
+            t.botaoSair = Monta.Botao("botaoSair", o);
+            t.txtBotao = Monta.Texto("txtBotao", t.botaoSair.gameObject);
+            return o;
+        }
+    }
+}
