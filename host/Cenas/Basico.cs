@@ -1,5 +1,6 @@
 // Minigame 1: "basico" (the processing-level quiz and its inventory screen) and "feedback1".
-using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.StandIn;
 using UnityEngine.UI;
@@ -35,19 +36,8 @@ namespace Host.Cenas
             {
                 Comum();
                 FeedBackMg1 f = Monta.Com<FeedBackMg1>("FeedBackMg1");
-                GameObject o = f.gameObject;
-                f.nivel = Monta.Texto("nivel", o);
-                f.total_alimentos = Monta.Texto("total_alimentos", o);
-                f.total_acertos = Monta.Texto("total_acertos", o);
-                f.total_erros = Monta.Texto("total_erros", o);
-                f.total_tempo = Monta.Texto("total_tempo", o);
-                f.tempo_utilizado = Monta.Texto("tempo_utilizado", o);
-                f.inventario = Monta.Texto("inventario", o);
-                f.pontos = Monta.Texto("pontos", o);
-                f.bonus = Monta.Texto("bonus", o);
-                f.total_pontos = Monta.Texto("total_pontos", o);
-                f.velocidade_inicial = Monta.Texto("velocidade_inicial", o);
-                f.pulo_inicial = Monta.Texto("pulo_inicial", o);
+                foreach (FieldInfo campo in typeof(FeedBackMg1).GetFields().Where(c => c.FieldType == typeof(Text)))
+                    campo.SetValue(f, Monta.Texto(campo.Name, f.gameObject)); // each text, named as its field
             };
         }
 
