@@ -139,8 +139,20 @@ public class ControleInicio : MonoBehaviour {
     //Carrega a nova tela e destroi o objeto atual
     public GameObject CarregaTela(GameObject nome)
     {
-        if (nome == TelaCerto) { score.IncAcertos(); score.SomaPonto(score.valor_ponto); } // acerto soma pontos
-        else { score.IncErros(); if (score.isOmissao) score.TiraPonto(score.valor_ponto); } // só a omissão perde pontos
+        // Pontua a resposta: acerto soma pontos, e só a omissão perde pontos
+        if (nome == TelaCerto)
+        {
+            score.IncAcertos();
+            score.SomaPonto(score.valor_ponto);
+        }
+        else
+        {
+            score.IncErros();
+            if (score.isOmissao)
+            {
+                score.TiraPonto(score.valor_ponto);
+            }
+        }
         gerenciador.IncrementaIndexNumber(); // o próximo ControleInicio lê o próximo alimento
         Destroy(this.gameObject);
         tela = Instantiate(nome);

@@ -91,7 +91,11 @@ public class Gerenciador : MonoBehaviour
 
         if (indice_do_item >= System.Int32.Parse(max_alim))
         {
-            if (tela.activeSelf) return; // a tela de inventário (tela) abre uma só vez
+            // A tela de inventário (tela) abre uma só vez
+            if (tela.activeSelf)
+            {
+                return;
+            }
             Debug.Log("Gerenciador: Atingiu o max_alim!!! GameOver");
             tela.GetComponent<TelaInventario>().passouFase = FindObjectOfType<Score>().isChave;
             tela.SetActive(true);
