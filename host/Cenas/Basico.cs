@@ -18,7 +18,9 @@ namespace Host.Cenas
                 Gerenciador g = Monta.Com<Gerenciador>("Gerenciador");
                 g.ciclo_atual = 1; // the first cycle; Score.GetNivel and the cycles table need 1 to 3
                 Monta.Com<LeCiclosCSV>("LeCiclosCSV", g.gameObject);
-                Monta.Com<Score>("Score").valor_ponto = 10; // the points a right answer earns
+                Score score = Monta.Com<Score>("Score");
+                score.valor_ponto = 10; // the points a right answer earns
+                score.gameObject.AddComponent<testa_score>().score = score;
 
                 ControleInicio prefab = Pergunta(Monta.Prefab(Monta.Obj("TelaPergunta")));
                 GameObject certo = Resposta("TelaCerto", "Acertou!", prefab.gameObject);
