@@ -33,6 +33,7 @@ public class mg3Alimentos : MonoBehaviour
 
     void Awake()
     {
+        dados = GameObject.Find("GameData").GetComponent<gameData>();
         csvCiclos = GetComponentInChildren<LeCiclosCSV>();
         csvAlimentos = GetComponentInChildren<LeAlimentosCSV2>();
     } 

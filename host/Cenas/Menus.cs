@@ -79,6 +79,7 @@ namespace Host.Cenas
                 C.Botao("escolha_" + jogo + fase + "_basico", painel, menu, "LoadScene", "escolha_" + jogo + fase + "_basico");
                 escolha.tela.Add(painel);
             }
+            if (fase == 3) Minigame3.Alimentos();
         }
 
         static void Alimentos()
