@@ -26,6 +26,17 @@ namespace Host.Cenas
             return t;
         }
 
+        /// <summary>An answer screen, inactive, with its text, the points it shows (fixed words of the scene) and its button.</summary>
+        static GameObject Resposta<T>(string nome, GameObject pai, Controladormg3 c, string campoPontos, string pontos) where T : Component
+        {
+            T tela = C.Com<T>(nome, pai, false);
+            GameObject g = tela.gameObject;
+            foreach (var (campo, valor) in new (string, object)[] { (nome, g), ("TelaDoGerenciador", c.gameObject), ("gerenciador", c.gerenciador),
+                ("texto_resposta", C.Texto("resposta", g)), (campoPontos, C.Texto(campoPontos, g, pontos)), ("botao_continua", C.Botao("continuar", g)) })
+                C.Campo(tela, campo, valor);
+            return g;
+        }
+
         static void Mg3()
         {
             C.Com<gameData>("GameData");
@@ -45,21 +56,8 @@ namespace Host.Cenas
             c.PerguntaB = C.Texto("PerguntaB", c.gameObject);
             c.tempo_text = C.Texto("tempo", c.gameObject);
 
-            // The points that the answer screens show are fixed words of the scene.
-            TelaCmg3 certo = C.Com<TelaCmg3>("TelaC", canvas, false);
-            c.TelaC = certo.TelaC = certo.gameObject;
-            certo.TelaDoGerenciador = c.gameObject;
-            certo.gerenciador = g;
-            certo.texto_resposta = C.Texto("resposta", certo.gameObject);
-            certo.pontos_ganhos = C.Texto("pontos_ganhos", certo.gameObject, "+7");
-            certo.botao_continua = C.Botao("continuar", certo.gameObject);
-            TelaEmg3 errado = C.Com<TelaEmg3>("TelaE", canvas, false);
-            c.TelaE = errado.TelaE = errado.gameObject;
-            errado.TelaDoGerenciador = c.gameObject;
-            errado.gerenciador = g;
-            errado.texto_resposta = C.Texto("resposta", errado.gameObject);
-            errado.Pontos_perdidos = C.Texto("pontos_perdidos", errado.gameObject, "-5");
-            errado.botao_continua = C.Botao("continuar", errado.gameObject);
+            c.TelaC = Resposta<TelaCmg3>("TelaC", canvas, c, "pontos_ganhos", "+7");
+            c.TelaE = Resposta<TelaEmg3>("TelaE", canvas, c, "Pontos_perdidos", "-5");
 
             FeedBackMG3 feedback = C.Com<FeedBackMG3>("FeedBack", g.gameObject, false);
             foreach (string campo in new[] { "nivel", "total_erros", "total_tempo", "tempo_utilizado", "inventario", "pontos",
@@ -74,9 +72,11 @@ namespace Host.Cenas
             inventario.Canvas = canvas;
             // The characters and the lock are hidden in the scene until the inventory shows the result.
             foreach (string nome in new[] { "personagem_ganhou", "personagem_perdeu", "bloqueado" })
-                (nome == "bloqueado" ? inventario.imgBloqueado : inventario.personagem).Add(C.Com<SpriteRenderer>(nome, inventario.gameObject));
-            inventario.imgBloqueado.ForEach(r => r.enabled = false);
-            inventario.personagem.ForEach(r => r.enabled = false);
+            {
+                SpriteRenderer r = C.Com<SpriteRenderer>(nome, inventario.gameObject);
+                r.enabled = false;
+                (nome == "bloqueado" ? inventario.imgBloqueado : inventario.personagem).Add(r);
+            }
             inventario.texto_info = C.Texto("info", inventario.gameObject);
             inventario.botao_continua = C.Botao("continuar", inventario.gameObject);
         }
