@@ -79,7 +79,7 @@ public class mg3Alimentos : MonoBehaviour
 
             while (sorteio != 10)
             {
-                indice = ran.Next(1, total_de_alimentos);
+                indice = ran.Next(1, total_de_alimentos + 1);
 
 
                 //Insegura com o tamanho da lista nº 4
@@ -151,7 +151,7 @@ public class mg3Alimentos : MonoBehaviour
 
             while (sorteio != 15)
             {
-                indice = ran.Next(1, total_de_alimentos);
+                indice = ran.Next(1, total_de_alimentos + 1);
 
 
                 //Insegura com o tamanho da lista nº 6
@@ -225,7 +225,7 @@ public class mg3Alimentos : MonoBehaviour
 
             while (sorteio != 20)
             {
-                indice = ran.Next(1, total_de_alimentos);
+                indice = ran.Next(1, total_de_alimentos + 1);
 
 
                 //Insegura com o tamanho da lista nº 8
