@@ -32,6 +32,11 @@ namespace Host.Cenas
             Menu menu = C.Com<Menu>(nome);
             menu.cp = C.Com<CheackPoint>("CheackPoint");
             foreach (string chave in chaves) C.Botao(chave, menu.gameObject, menu, "LoadScene", chave);
+            // Menu.Start turns the continue button on whenever a save file exists; the scene keeps it off,
+            // and only the main menu shows it.
+            menu.botao_continuar = C.Botao("botao_continuar", menu.gameObject);
+            menu.botao_continuar.interactable = false;
+            menu.botao_continuar.gameObject.SetActive(false);
             return menu;
         }
 
@@ -39,9 +44,7 @@ namespace Host.Cenas
         {
             Menu menu = ComMenu("Menu", "menu_novo", "menu_nivel", "menu_continuar", "menu_historia", "menu_alimentos",
                 "menu_creditos", "menu_sair");
-            // The scene keeps the continue button off; Menu.Start turns it on when a save file exists.
-            menu.botao_continuar = C.Botao("botao_continuar", menu.gameObject);
-            menu.botao_continuar.interactable = false;
+            menu.botao_continuar.gameObject.SetActive(true);
             MusicaSom som = C.Com<MusicaSom>("Som");
             som.musica = C.Com<AudioSource>("Musica");
             som.ligado = Resources.Load<Sprite>("som_ligado");
