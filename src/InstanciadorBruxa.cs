@@ -141,7 +141,7 @@ public class InstanciadorBruxa : MonoBehaviour
             go.SetAlimentoItem(lista_ruim[indiceRandomicoRuim]);
             // np is the food's processing class: 0 in natura, 1 processed, 2 ultra-processed. Each
             // adds to the matching gameData total, and other values count nothing.
-            np = AlimentoInfo.valueOf(go.GetItem()).np;
+            np = AlimentoInfo.valueOf(go.GetItem() - 1).np;
             if (np == 0)
             {
                 dados.incrementaTotalIn();

@@ -117,7 +117,7 @@ public class InstanciadorMago : MonoBehaviour
             go.SetAlimentoItem(lista_boa[indiceRandomicoBom]);
             // AlimentoInfo's np value picks which gameData total to increment: 0 in natura, 1
             // processed, 2 ultra-processed.
-            np = AlimentoInfo.valueOf(go.GetItem()).np;
+            np = AlimentoInfo.valueOf(go.GetItem() - 1).np;
             if (np == 0)
             {
                 dados.incrementaTotalIn();

@@ -120,8 +120,8 @@ public class LogPlat1 : MonoBehaviour
             {
                 output[output.Length - 1] = output[output.Length - 1].Concat(new string[]{
                     id.ToString(),
-                    removerAcentos(AlimentoInfo.valueOf(id).nome.ToString()),
-                    AlimentoInfo.valueOf(id).np.ToString()
+                    removerAcentos(AlimentoInfo.valueOf(id - 1).nome.ToString()),
+                    AlimentoInfo.valueOf(id - 1).np.ToString()
 
                 }).ToArray();
             }
