@@ -9,7 +9,7 @@ namespace Host
     {
         public static void Main(string[] args)
         {
-            Cenas.Registrar();
+            Monta.Registrar();
             Player.Carregar(args.Length > 0 ? args[0] : "menu");
             string linha;
             while (!Player.Saiu && (linha = Console.ReadLine()) != null && linha.Trim() != "quit")

@@ -20,7 +20,7 @@ public class Jogo : IDisposable
     {
         Environment.SetEnvironmentVariable("STREAMING_ASSETS", Pasta);
         Console.SetOut(saida);
-        if (Player.Layouts.Count == 0) Cenas.Registrar();
+        if (Player.Layouts.Count == 0) Monta.Registrar();
         Player.Reiniciar();
         if (cena != null) Player.Carregar(cena);
     }

@@ -10,11 +10,11 @@ using UnityEngine.UI;
 
 namespace Host
 {
-    public static class Cenas
+    public static class Monta
     {
         public static void Registrar()
         {
-            foreach (Type t in typeof(Cenas).Assembly.GetTypes().Where(t => t.Namespace == "Host.Cenas"))
+            foreach (Type t in typeof(Monta).Assembly.GetTypes().Where(t => t.Namespace == "Host.Cenas"))
                 t.GetMethod("Registrar", BindingFlags.Static | BindingFlags.Public)?.Invoke(null, null);
         }
 
