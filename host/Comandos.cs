@@ -12,7 +12,16 @@ namespace Host
 {
     public static class Comandos
     {
+        /// <summary>Runs a command; when it loaded a scene, also that scene's first frame, which a player sees.</summary>
         public static void Executar(string linha)
+        {
+            int cargas = Player.Cargas;
+            try { Comando(linha); }
+            catch (Exception e) { Console.Error.WriteLine("comando não executado: " + linha + " (" + e.Message + ")"); }
+            if (Player.Cargas != cargas) Player.Quadro();
+        }
+
+        static void Comando(string linha)
         {
             string[] p = linha.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
             switch (p.Length == 0 ? "" : p[0])

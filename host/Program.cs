@@ -11,6 +11,7 @@ namespace Host
         {
             Monta.Registrar();
             Player.Carregar(args.Length > 0 ? args[0] : "menu");
+            Player.Quadro();
             string linha;
             while (!Player.Saiu && (linha = Console.ReadLine()) != null && linha.Trim() != "quit")
                 Comandos.Executar(linha);

@@ -31,12 +31,12 @@ namespace UnityEngine.Events
                 MethodInfo m = alvo.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.Public, null,
                     args.Select(a => a.GetType()).ToArray(), null);
                 try { m.Invoke(alvo, args); }
-                catch (TargetInvocationException e) { Console.Error.WriteLine(e.InnerException); }
+                catch (TargetInvocationException e) { Player.Registrar(e.InnerException); }
             }
             foreach (UnityAction a in ouvintes.ToList())
             {
                 try { a(); }
-                catch (Exception e) { Console.Error.WriteLine(e); }
+                catch (Exception e) { Player.Registrar(e); }
             }
         }
 
