@@ -93,7 +93,6 @@ namespace Host.Cenas
             p.texto_acucar = C.Texto("acucar", hud);
             p.texto_sedentario = C.Texto("sedentario", hud);
             p.texto_sono = C.Texto("sono", hud);
-            p.texto_alimentos = C.Texto("alimentos", hud);
 
             p.GOTelaFeed = C.Obj("TelaFeed", null, false);
             p.GOTelaFeed.AddComponent<Canvas>();
