@@ -10,6 +10,7 @@ public class PlataformaTests
     /// draw in gameData (here the whole table, by processing level) and the save file of "nivel".</summary>
     static Jogo Fase(string cena, int fase, string abrir = "key Space")
     {
+        Random.InitState(8); // the drops are random; the tests read what fell, and a seed keeps a run repeatable
         var j = new Jogo(cena);
         gameData d = Jogo.Achar<gameData>();
         d.geral.fase = fase;
@@ -23,17 +24,17 @@ public class PlataformaTests
     static int Np(Alimento a) => AlimentoInfo.valueOf(a.item - 1).np;
 
     /// <summary>Waits for the drops until the food that `collide Alimento` takes (the nearest) has
-    /// the level np, collects it and returns its item.</summary>
-    static int Coletar(Jogo j, int np)
+    /// one of the levels np, collects it and returns its item.</summary>
+    static int Coletar(Jogo j, params int[] np)
     {
         for (int i = 0; i < 200; i++)
         {
             Vector3 p = GameObject.FindWithTag("Player").transform.position;
             Alimento a = Object.FindObjectsOfType<Alimento>().OrderBy(x => Vector3.Distance(x.transform.position, p)).FirstOrDefault();
-            if (a != null && Np(a) == np) { j.Fazer("collide Alimento"); return a.item; }
+            if (a != null && np.Contains(Np(a))) { j.Fazer("collide Alimento"); return a.item; }
             j.Fazer("wait 0.5");
         }
-        throw new Xunit.Sdk.XunitException("nenhum alimento de np " + np);
+        throw new Xunit.Sdk.XunitException("nenhum alimento de np " + string.Join(",", np));
     }
 
     static void Esperar(Jogo j, string tag)
@@ -56,8 +57,7 @@ public class PlataformaTests
             j.Fazer("collide Agua");
             Assert.Contains("in_natura: 1/10\nprocessados: 1/5\n", j.Tela());
             Assert.Contains("agua: 1\n", j.Tela());
-            while (p.In < 10) Coletar(j, 0);
-            while (p.Pro < 5) Coletar(j, 1);
+            while (p.In < 10 || p.Pro < 5) Coletar(j, 0, 1);
             for (int i = 0; i < 10 && !p.condicaoPorta; i++) j.Fazer("key P", "");
             j.Fazer("collide Porta");
             Assert.True(p.portaAberta && p.porta.GetComponent<porta>().GOElementoMagico.activeSelf);
@@ -65,7 +65,7 @@ public class PlataformaTests
             Assert.Contains("titulo: Parabéns! /  Você concluiu a primeira fase!", j.Tela());
             j.Fazer("click ver_desempenho");
             string tela = j.Tela();
-            Assert.Contains("In Natura ou Minimamente Processados.: 10    [OK]", tela);
+            Assert.Contains("In Natura ou Minimamente Processados.: " + p.In + "    [OK]", tela);
             Assert.Contains("rotulo_continuar: Prosseguir", tela);
 
             string[] csv = j.Arquivo("plat1.csv").Split('\n');
@@ -85,15 +85,13 @@ public class PlataformaTests
     {
         using (Jogo j = Fase("plat3", 3))
         {
+            Player1 p = Jogo.Achar<Player1>();
             int ultimo = 0;
-            for (int i = 0; i < 5; i++)
-            {
-                Assert.False(Jogo.Achar<PlatFeedBackControl>());
-                ultimo = Coletar(j, 2);
-            }
+            while (!Jogo.Achar<PlatFeedBackControl>()) ultimo = Coletar(j, 0, 1, 2);
+            Assert.Equal((5, 2), (p.Ultra, AlimentoInfo.valueOf(ultimo - 1).np));
             j.Fazer("");
             Assert.Contains("titulo: Ops! / Você não conseguiu passar para a próxima fase!", j.Tela());
-            Assert.Contains(";" + ultimo + ";", j.Arquivo("plat3.csv").Split('\n')[5]);
+            Assert.Contains(";" + ultimo + ";", j.Arquivo("plat3.csv").Split('\n')[p.In + p.Pro + p.Ultra]);
             j.Fazer("click ver_desempenho");
             Assert.Contains("Ultraprocessados: 5    [X] <==", j.Tela());
             Assert.Contains("rotulo_continuar: Reniciar Fase", j.Tela());
@@ -103,15 +101,21 @@ public class PlataformaTests
     }
 
     [Fact]
-    public void Tempo_esgotado_reprova_e_reinicia_a_escolha_da_fase()
+    public void Tempo_esgotado_reprova_e_o_desempenho_marca_OK_e_X_pelas_regras_da_fase()
     {
         using (Jogo j = Fase("plat2", 2, "click jogar"))
         {
-            j.Fazer("wait 359");
+            j.Fazer("key P", "", "key P", "", "key P", "wait 359");
             Assert.False(Jogo.Achar<PlatFeedBackControl>());
-            j.Fazer("wait 1.5", "click ver_desempenho");
+            j.Fazer("wait 1.5");
             Assert.Equal(0, Jogo.Achar<PlatFeedBackControl>().log.passouFase);
-            Assert.Contains("Cronometro: 0    [X] <==", j.Tela());
+            Assert.Contains("titulo: Ops!", j.Tela());
+            j.Fazer("click ver_desempenho");
+            string tela = j.Tela();
+            foreach (string linha in new[] { "Processados.: 0    [X]", "Processados: 0    [X]", "Ultraprocessados: 0    [OK]",
+                "Kcal: -100    [X]", "Hidra: -40    [OK]", "PA: -100    [X]", "Cronometro: 0    [X] <==", "%    [X]\n" })
+                Assert.Contains(linha, tela);
+            Assert.DoesNotContain("Glic", tela);
             j.Fazer("click continuar");
             Assert.Equal("escolha_basico_2", j.Cena);
         }
@@ -131,12 +135,12 @@ public class PlataformaTests
             Assert.Equal(caidos.Count(a => Np(a) == 1), g.totalPro);
             Assert.Equal(caidos.Count(a => Np(a) == 2), g.totalUltra);
 
-            Coletar(j, 0);
-            Coletar(j, 2);
+            Coletar(j, 0, 1, 2);
+            Coletar(j, 0, 1, 2);
             int antes; // until a frame whose drops did not follow Player1's Update
             do { antes = g.totalIn + g.totalPro + g.totalUltra; j.Fazer(""); } while (antes != g.totalIn + g.totalPro + g.totalUltra);
             Player1 p = Jogo.Achar<Player1>();
-            float esperado = (10f * 1 - 15 * 1) / (10 * g.totalIn + 5 * g.totalPro + 15 * g.totalUltra);
+            float esperado = (10f * p.In + 5 * p.Pro - 15 * p.Ultra) / (10 * g.totalIn + 5 * g.totalPro + 15 * g.totalUltra);
             Assert.Equal(esperado, g.eficienciaColeta, 5);
             Assert.Equal(esperado, p.percentualColetaAlimentos, 5);
             j.Fazer("wait 15");
@@ -183,23 +187,6 @@ public class PlataformaTests
     }
 
     [Fact]
-    public void Desempenho_marca_OK_e_X_pelas_regras_da_fase()
-    {
-        using (Jogo j = Fase("plat2", 2))
-        {
-            Coletar(j, 2);
-            j.Fazer("key Alpha1+Alpha9+Alpha0", "collide Porta", "collide Porta", "", "click ver_desempenho");
-            string tela = j.Tela();
-            float coleta = Jogo.Achar<gameData>().geral.eficienciaColeta;
-            foreach (string linha in new[] { "Processados.: 0    [X]", "Processados: 0    [X]", "Ultraprocessados: 1    [OK]",
-                "Kcal: 100    [X]", "Hidra: -10    [OK]", "PA: 50    [OK]", "Cronometro: 3" })
-                Assert.Contains(linha, tela);
-            Assert.DoesNotContain("Glic", tela);
-            Assert.Contains(coleta < 0.1f ? "[X]\n" : "[OK] / \n", tela);
-        }
-    }
-
-    [Fact]
     public void Setas_andam_espaco_pula_e_polichinelo_baixa_os_medidores_ate_o_alerta()
     {
         using (Jogo j = Fase("plat1", 1))
@@ -230,15 +217,13 @@ public class PlataformaTests
         using (Jogo j = Fase("plat1", 1))
         {
             Player1 p = Jogo.Achar<Player1>();
-            Coletar(j, 2);
-            j.Fazer("wait 1");
+            while (p.kcal.value < 80) Coletar(j, 0, 1, 2);
             Assert.Single(GameObject.FindGameObjectsWithTag("Diabete"));
             float x = p.transform.position.x;
             j.Fazer("collide Diabete");
             Assert.Equal(1.5f, System.Math.Abs(p.transform.position.x - x), 3);
             j.Fazer("key P");
-            Coletar(j, 2);
-            j.Fazer("");
+            while (p.kcal.value < 80) Coletar(j, 0, 1, 2);
             Assert.Equal(2, GameObject.FindGameObjectsWithTag("Diabete").Length);
         }
     }
