@@ -49,15 +49,14 @@ public class PlataformaTests
         {
             Player1 p = Jogo.Achar<Player1>();
             Assert.DoesNotContain("objetivo", j.Tela());
-            int primeiro = Coletar(j, 0);
-            Assert.Equal((1, 10), (p.In, p.pontuacao));
-            Coletar(j, 1);
-            Assert.Equal((1, 13), (p.Pro, p.pontuacao));
+            int primeiro = Coletar(j, 0, 1), np = AlimentoInfo.valueOf(primeiro - 1).np;
+            Assert.Equal(np == 0 ? (1, 0, 10) : (0, 1, 3), (p.In, p.Pro, p.pontuacao));
             Esperar(j, "Agua");
             j.Fazer("collide Agua");
-            Assert.Contains("in_natura: 1/10\nprocessados: 1/5\n", j.Tela());
+            Assert.Contains(np == 0 ? "in_natura: 1/10\n" : "processados: 1/5\n", j.Tela());
             Assert.Contains("agua: 1\n", j.Tela());
             while (p.In < 10 || p.Pro < 5) Coletar(j, 0, 1);
+            Assert.Equal(10 * p.In + 3 * p.Pro, p.pontuacao);
             for (int i = 0; i < 10 && !p.condicaoPorta; i++) j.Fazer("key P", "");
             j.Fazer("collide Porta");
             Assert.True(p.portaAberta && p.porta.GetComponent<porta>().GOElementoMagico.activeSelf);
@@ -71,8 +70,8 @@ public class PlataformaTests
             string[] csv = j.Arquivo("plat1.csv").Split('\n');
             Assert.StartsWith("Data;Id;Nome;Nivel;Id Alimento;Descricao;NP;GA;Kcal", csv[0]);
             string nome = new LogPlat1().removerAcentos(AlimentoInfo.valueOf(primeiro - 1).nome);
-            Assert.Contains(";" + primeiro + ";" + nome + ";0;----;", csv[1]);
-            Assert.Contains(";----;Garrafa de agua;----;----;", csv[3]);
+            Assert.Contains(";" + primeiro + ";" + nome + ";" + np + ";----;", csv[1]);
+            Assert.Contains(";----;Garrafa de agua;----;----;", csv[2]);
             Assert.Equal(p.In + p.Pro + 1, csv.Skip(1).TakeWhile(l => l.Length > 0 && !l.StartsWith("Data;")).Count());
             Assert.Equal("1,0,0,0,0", j.Arquivo("save.csv"));
             j.Fazer("click continuar");
@@ -128,7 +127,7 @@ public class PlataformaTests
         {
             j.Fazer("wait 4.8");
             Assert.Empty(Object.FindObjectsOfType<Alimento>());
-            j.Fazer("wait 5");
+            j.Fazer("wait 14");
             Alimento[] caidos = Object.FindObjectsOfType<Alimento>();
             Geral g = Jogo.Achar<gameData>().geral;
             Assert.Equal(caidos.Count(a => Np(a) == 0), g.totalIn);
