@@ -69,7 +69,7 @@ public class PlataformaTests
 
             string[] csv = j.Arquivo("plat1.csv").Split('\n');
             Assert.StartsWith("Data;Id;Nome;Nivel;Id Alimento;Descricao;NP;GA;Kcal", csv[0]);
-            string nome = new LogPlat1().removerAcentos(AlimentoInfo.valueOf(primeiro - 1).nome);
+            string nome = Jogo.Achar<LogPlat1>().removerAcentos(AlimentoInfo.valueOf(primeiro - 1).nome);
             Assert.Contains(";" + primeiro + ";" + nome + ";" + np + ";----;", csv[1]);
             Assert.Contains(";----;Garrafa de agua;----;----;", csv[2]);
             Assert.Equal(p.In + p.Pro + 1, csv.Skip(1).TakeWhile(l => l.Length > 0 && !l.StartsWith("Data;")).Count());
