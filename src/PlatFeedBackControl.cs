@@ -115,7 +115,6 @@ public class PlatFeedBackControl : MonoBehaviour
         initTelaDesempenho();
 
         initTelaInventario();
-        log.saveToFile();
         // Clears the PA and Glic fields for phases whose performance text does not show those
         // meters: both in phase 1, Glic in phase 2.
         if (fase_atual == 1)

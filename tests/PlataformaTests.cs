@@ -72,7 +72,7 @@ public class PlataformaTests
             string nome = Jogo.Achar<LogPlat1>().removerAcentos(AlimentoInfo.valueOf(primeiro - 1).nome);
             Assert.Contains(";" + primeiro + ";" + nome + ";" + np + ";----;", csv[1]);
             Assert.Contains(";----;Garrafa de agua;----;----;", csv[2]);
-            Assert.Equal(p.In + p.Pro + 1, csv.Skip(1).TakeWhile(l => l.Length > 0 && !l.StartsWith("Data;")).Count());
+            Assert.Equal(p.In + p.Pro + 3, csv.Length); // one header, a row an item and the water, the last line break
             Assert.Equal("1,0,0,0,0", j.Arquivo("save.csv"));
             j.Fazer("click continuar");
             Assert.Equal("escolha_basico_2", j.Cena);
