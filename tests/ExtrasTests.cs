@@ -63,4 +63,22 @@ public class ExtrasTests
             finally { Directory.SetCurrentDirectory(antes); }
         }
     }
+
+    [Fact]
+    public void Na_plataforma_o_toque_do_jogador_marca_Colisao1_e_elimina_o_obstaculo_e_outro_toque_nao()
+    {
+        using (var j = new Jogo("plat1"))
+        {
+            j.Fazer("", "click jogar");
+            EliminaObjeto obstaculo = Jogo.Achar<EliminaObjeto>();
+            UnityEngine.StandIn.Player.Mensagem(obstaculo, "OnCollisionEnter2D", new UnityEngine.Collision2D(Jogo.Achar<porta>().gameObject));
+            j.Fazer("");
+            Assert.True(obstaculo);
+            j.Fazer("collide Obstaculo");
+            Assert.False(obstaculo);
+            Assert.False(Jogo.Achar<Colisao1>().isCollision);
+            j.Fazer("collide Porta");
+            Assert.True(Jogo.Achar<Colisao1>().isCollision);
+        }
+    }
 }

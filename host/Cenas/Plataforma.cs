@@ -44,6 +44,7 @@ namespace Host.Cenas
             porta porta = C.Obj("Porta", objetos, 40, 0).AddComponent<porta>();
             porta.tag = "Porta";
             porta.gameObject.AddComponent<BoxCollider2D>();
+            porta.gameObject.AddComponent<Colisao1>();
             porta.GOElementoMagico = C.Obj("ElementoMagico", porta.gameObject, false);
             porta.p1 = p;
             p.porta = porta.gameObject;
@@ -58,6 +59,14 @@ namespace Host.Cenas
                 d.p1 = p;
                 p.instanciadorDiabete.diabetes.Add(d.gameObject);
             }
+
+            GameObject obstaculo = C.Obj("Obstaculo", objetos, 20, 0);
+            obstaculo.tag = "Obstaculo";
+            obstaculo.AddComponent<BoxCollider2D>();
+            obstaculo.AddComponent<EliminaObjeto>();
+            ExampleClass brilho = C.Obj("Brilho", objetos, 30, 2).AddComponent<ExampleClass>();
+            brilho.gameObject.AddComponent<SpriteRenderer>();
+            brilho.materials = new[] { Resources.Load<Material>("brilho1"), Resources.Load<Material>("brilho2") };
 
             Alimento alimento = Item<Alimento>("Alimento");
             alimento.alimento = alimento.gameObject;
@@ -79,11 +88,18 @@ namespace Host.Cenas
 
             GameObject hud = C.Obj("HUD");
             hud.AddComponent<Canvas>();
+            // The first slider of the scene: SliderManager renames the first one it finds.
+            C.Com<SliderManager>("SliderManager", hud).sedentario = C.Barra("sedentario", hud, 0, 100, 0);
             p.kcal = Medidor("kcal", hud);
             p.hidra = Medidor("hidra", hud);
             p.pa = Medidor("pa", hud);
             p.glic = Medidor("glic", hud);
             p.texto_tempo = C.Texto("tempo", hud);
+            p.texto_tempo.gameObject.AddComponent<TrocaCorTexto>().marcador = p.texto_tempo;
+            // The level's 360 s, as Player1 counts them; under ObjetosPlataforma, which the result screen stops.
+            Cronometro cronometro = C.Com<Cronometro>("cronometro", objetos);
+            cronometro.contador = cronometro.gameObject.AddComponent<Text>();
+            cronometro.timeLeft = 360;
             p.texto_score = C.Texto("pontuacao", hud);
             p.texto_min = C.Texto("in_natura", hud);
             p.texto_pro = C.Texto("processados", hud);
