@@ -37,7 +37,7 @@ public class Minigame2Tests
             }
             Assert.Equal((8, 2, 56), (log.totalAcertos, log.totalErros, log.pontuacao));
             j.Fazer("");
-            Assert.Contains("info: Parabéns você conquistou o item mapa !!", j.Tela());
+            Assert.Contains("txtInfo: Parabéns você conquistou o item mapa !!", j.Tela());
             Assert.DoesNotContain("acertos:", j.Tela());
             j.Fazer("key Space", "", "", "");
             string tela = j.Tela();

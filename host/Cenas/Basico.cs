@@ -31,7 +31,7 @@ namespace Host.Cenas
                     ci.TelaErro = erro;
                 }
 
-                g.tela = Inventario(); // the screen that the end of the cycle opens
+                g.tela = Inventario("TelaInventario").gameObject; // the screen that the end of the cycle opens
             };
 
             Player.Layouts["feedback1"] = () =>
@@ -75,16 +75,16 @@ namespace Host.Cenas
             return e.gameObject;
         }
 
-        /// <summary>The inventory screen, inactive until the cycle ends.</summary>
-        static GameObject Inventario()
+        /// <summary>The inventory screen, inactive until the cycle ends (minigame 2 holds the same).</summary>
+        public static TelaInventario Inventario(string nome)
         {
-            TelaInventario t = Monta.Com<TelaInventario>("TelaInventario", ativo: false);
+            TelaInventario t = Monta.Com<TelaInventario>(nome, ativo: false);
             GameObject o = t.gameObject;
             t.audiosource = o.AddComponent<AudioSource>();
             t.timeLeft = 10; // seconds before it leaves by itself
-            foreach (string nome in new[] { "chave", "mapa", "po", "pocao", "cajado" })
+            foreach (string elemento in new[] { "chave", "mapa", "po", "pocao", "cajado" })
             {
-                GameObject item = Monta.Obj(nome, o);
+                GameObject item = Monta.Obj(elemento, o);
                 Monta.Com<SpriteRenderer>("imagem", item);
                 Monta.Com<SpriteRenderer>("brilho", item); // the glow: the second child
                 t.itensMagicos.Add(item);
@@ -97,7 +97,7 @@ namespace Host.Cenas
             t.txtInfo = Monta.Texto("txtInfo", o);
             t.botaoSair = Monta.Botao("botaoSair", o);
             t.txtBotao = Monta.Texto("txtBotao", t.botaoSair.gameObject);
-            return o;
+            return t;
         }
     }
 }

@@ -1,8 +1,6 @@
 // Layout of the scene "minigame2", the which-is-more-processed quiz: GerenciadorMG2 with its Log
 // and tables, the question, answer, inventory and feedback canvases, the counter canvas tagged
 // "Slider" and the Reiniciar button.
-using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.StandIn;
 using UnityEngine.UI;
@@ -15,7 +13,6 @@ namespace Host.Cenas
 
         static Text T(string nome, GameObject pai) => Monta.Texto(nome, pai);
         static Image I(string nome, GameObject pai) => Monta.Com<Image>(nome, pai);
-        static SpriteRenderer S(string nome, GameObject pai) => Monta.Com<SpriteRenderer>(nome, pai);
 
         /// <summary>A canvas, hidden as GerenciadorMG2.Awake leaves it (it shows one at a time).</summary>
         static T Tela<T>(string nome, out GameObject tela) where T : Component
@@ -76,22 +73,8 @@ namespace Host.Cenas
             s.TextoQtd = T("perguntas", contador);
             g.canvasSlider = contador;
 
-            g.telaInventario = Tela<TelaInventario>("CanvasTelaInventario", out g.canvasTelaInventario);
-            c = g.canvasTelaInventario;
-            c.AddComponent<AudioSource>();
-            // each magic item's second child is its glow, which TelaInventario turns off
-            g.telaInventario.itensMagicos = new[] { "chave", "mapa", "po", "pocao", "cajado" }.Select(n =>
-            {
-                GameObject item = Monta.Obj(n, c);
-                S("item", item);
-                S("brilho", item);
-                return item;
-            }).ToList();
-            g.telaInventario.imgBloqueado = g.telaInventario.itensMagicos.Select(i => S("bloqueado", i)).ToList();
-            g.telaInventario.personagem = new List<SpriteRenderer> { S("personagemFeliz", c), S("personagemTriste", c) };
-            g.telaInventario.txtInfo = T("info", c);
-            g.telaInventario.txtBotao = T("dica", c);
-            g.telaInventario.botaoSair = Monta.Botao("continuar", c);
+            g.telaInventario = Basico.Inventario("CanvasTelaInventario");
+            g.canvasTelaInventario = g.telaInventario.gameObject;
 
             TelaFeedback f = Tela<TelaFeedback>("CanvasTelaFeedback", out g.canvasTelaFeedback);
             f.GOGerenciador2 = ger;
