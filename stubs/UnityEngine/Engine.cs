@@ -51,7 +51,6 @@ namespace UnityEngine
         public static bool GetKey(string k) => GetKey(Codigo(k));
         public static bool GetKeyDown(string k) => GetKeyDown(Codigo(k));
         public static bool GetKeyUp(string k) => GetKeyUp(Codigo(k));
-        public static bool GetMouseButton(int b) => GetKey(KeyCode.Mouse0 + b);
         public static bool GetMouseButtonDown(int b) => GetKeyDown(KeyCode.Mouse0 + b);
         public static bool GetMouseButtonUp(int b) => GetKeyUp(KeyCode.Mouse0 + b);
 
@@ -64,8 +63,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Console.WriteLine(message);
-        public static void LogWarning(object message) => Console.WriteLine(message);
-        public static void LogError(object message) => Console.Error.WriteLine(message);
     }
 
     public static class Application
@@ -135,8 +132,7 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public bool mute, loop;
-        public float volume = 1f;
+        public bool mute;
         public bool isPlaying { get; private set; }
         public void Play() => isPlaying = true;
         public void Stop() => isPlaying = false;
@@ -168,7 +164,6 @@ namespace UnityEngine
 
     public class Rigidbody2D : Component
     {
-        public Vector2 velocity;
         /// <summary>Recorded only: no physics is simulated.</summary>
         public Vector2 forca;
         public void AddForce(Vector2 force) => forca += force;
@@ -188,8 +183,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; }
         public Collision2D(GameObject outro) { gameObject = outro; }
-        public Transform transform => gameObject.transform;
-        public Collider2D collider => gameObject.GetComponent<Collider2D>();
     }
 
     public static class Physics2D

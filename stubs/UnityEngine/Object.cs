@@ -52,7 +52,6 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Copia.Instanciar(original, null, null, parent);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
             (T)Copia.Instanciar(original, position, rotation, null);
-        public static Object Instantiate(Object original) => Copia.Instanciar(original, null, null, null);
 
         public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
         public static T[] FindObjectsOfType<T>() where T : Object
@@ -196,11 +195,9 @@ namespace UnityEngine
             Player.invocacoes.Add(new Player.Invocacao(this, methodName, Time.time + time, repeatRate));
         public void CancelInvoke() => Player.invocacoes.RemoveAll(i => i.alvo == this);
         public void CancelInvoke(string methodName) => Player.invocacoes.RemoveAll(i => i.alvo == this && i.metodo == methodName);
-        public bool IsInvoking(string methodName) => Player.invocacoes.Any(i => i.alvo == this && i.metodo == methodName);
-        public static void print(object message) => Debug.Log(message);
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform pai;
         internal readonly List<Transform> filhos = new List<Transform>();
@@ -218,11 +215,9 @@ namespace UnityEngine
         public Vector3 eulerAngles { get => euler; set => euler = value; }
         public Quaternion rotation { get => Quaternion.Euler(euler); set => euler = value.eulerAngles; }
         public Vector3 up => rotation * Vector3.up;
-        public Vector3 right => rotation * Vector3.right;
 
         public Transform parent { get => pai; set => SetParent(value); }
         public Transform root => pai == null ? this : pai.root;
-        public int childCount => filhos.Count;
         public Transform GetChild(int i) => filhos[i];
         public void SetParent(Transform p) => SetParent(p, true);
         public void SetParent(Transform p, bool worldPositionStays)
@@ -240,7 +235,5 @@ namespace UnityEngine
         }
         public void Translate(Vector3 v) => position += rotation * v;
         public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
-        public Transform Find(string n) => filhos.FirstOrDefault(f => f.name == n);
-        public IEnumerator GetEnumerator() => filhos.ToList().GetEnumerator();
     }
 }

@@ -18,8 +18,6 @@ namespace UnityEngine.Events
         readonly List<UnityAction> ouvintes = new List<UnityAction>();
 
         public void AddListener(UnityAction a) => ouvintes.Add(a);
-        public void RemoveListener(UnityAction a) => ouvintes.Remove(a);
-        public void RemoveAllListeners() => ouvintes.Clear();
         /// <summary>Stand-in only: what the inspector's OnClick list holds.</summary>
         public void AddPersistentListener(Object alvo, string metodo, params object[] args) => persistentes.Add((alvo, metodo, args));
 
@@ -65,7 +63,6 @@ namespace UnityEngine.UI
     public class Text : Graphic
     {
         public string text = "";
-        public int fontSize = 14;
     }
 
     public class Image : Graphic
