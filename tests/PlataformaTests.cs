@@ -55,6 +55,8 @@ public class PlataformaTests
             j.Fazer("collide Agua");
             Assert.Contains(np == 0 ? "in_natura: 1/10\n" : "processados: 1/5\n", j.Tela());
             Assert.Contains("agua: 1\n", j.Tela());
+            Object.Instantiate(Jogo.Achar<InstanciadorBruxa>().refSedentario); // as plat4's spawner drops it
+            j.Fazer("collide Sedentario");
             while (p.In < 10 || p.Pro < 5) Coletar(j, 0, 1);
             Assert.Equal(10 * p.In + 3 * p.Pro, p.pontuacao);
             for (int i = 0; i < 10 && !p.condicaoPorta; i++) j.Fazer("key P", "");
@@ -72,7 +74,8 @@ public class PlataformaTests
             string nome = Jogo.Achar<LogPlat1>().removerAcentos(AlimentoInfo.valueOf(primeiro - 1).nome);
             Assert.Contains(";" + primeiro + ";" + nome + ";" + np + ";----;", csv[1]);
             Assert.Contains(";----;Garrafa de agua;----;----;", csv[2]);
-            Assert.Equal(p.In + p.Pro + 3, csv.Length); // one header, a row an item and the water, the last line break
+            Assert.Contains(";----;Sedentario;----;----;", csv[3]);
+            Assert.Equal(p.In + p.Pro + 4, csv.Length); // one header, a row an item, the water and the sedentary item, the last line break
             Assert.Equal("1,0,0,0,0", j.Arquivo("save.csv"));
             j.Fazer("click continuar");
             Assert.Equal("escolha_basico_2", j.Cena);
