@@ -12,6 +12,10 @@ public class MenusTests
             Assert.Equal("creditos", j.Cena);
             j.Fazer("key Space");
             Assert.Equal("menu", j.Cena);
+            j.Fazer("click menu_sair", "click gameover_creditos", "click creditos_fim"); // "gameover": scene names match in any case
+            Assert.Equal("GameOver", j.Cena);
+            j.Fazer("click gameover_sair");
+            Assert.True(UnityEngine.StandIn.Player.Saiu);
         }
     }
 

@@ -1,5 +1,5 @@
 // Layouts of the menus: the main menu, the level choice, the phase choice, the four basic-level
-// choice screens, the foods screen, history, credits and game over.
+// choice screens, the foods screen, history, credits, game over and the in natura description.
 using UnityEngine;
 using UnityEngine.StandIn;
 using UnityEngine.UI;
@@ -20,9 +20,15 @@ namespace Host.Cenas
                 Player.Layouts["escolha_basico_" + n] = () => Escolha(fase);
             }
             Player.Layouts["dropdown_alimentos"] = Alimentos;
-            Player.Layouts["historia"] = () => C.Com<park>("Historia");
-            Player.Layouts["creditos"] = () => C.Com<park>("Creditos");
-            Player.Layouts["GameOver"] = () => C.Com<GameOver>("GameOver").level1_gameover = Resources.Load<Texture2D>("gameover");
+            Player.Layouts["historia"] = () => ComMenu("Menu", "historia_voltar", "historia_nivel").gameObject.AddComponent<park>();
+            Player.Layouts["creditos"] = () => ComMenu("Menu", "creditos_fim", "creditos_reiniciar").gameObject.AddComponent<park>();
+            Player.Layouts["GameOver"] = () =>
+            {
+                ComMenu("Menu", "gameover_sair", "gameover_reiniciar", "gameover_creditos");
+                C.Com<GameOver>("GameOver").level1_gameover = Resources.Load<Texture2D>("gameover");
+            };
+            Player.Layouts["desc_innatura"] = () => ComMenu("Menu", "desc_innatura_exemplos", "desc_innatura_voltar");
+            Player.Layouts["exem_innatura"] = () => ComMenu("Menu", "exem_innatura_voltar");
         }
 
         /// <summary>GameData, a CheackPoint and a Menu on an object of that name, with a button a key.</summary>
