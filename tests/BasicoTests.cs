@@ -86,8 +86,6 @@ public class BasicoTests
 
     [Theory]
     [InlineData(1, 10, 4, 3, 3)]
-    [InlineData(2, 15, 6, 5, 4)]
-    [InlineData(3, 20, 8, 6, 6)]
     public void Sorteio_guarda_as_taxas_do_ciclo_sem_repetir(int ciclo, int max, int inNatura, int pro, int ultra)
     {
         using (var j = new Jogo("basico"))

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using Xunit;
 
@@ -28,11 +29,19 @@ public class ExtrasTests
     [Fact]
     public void C2TDemo_com_entrada_vazia_deixa_a_saida_vazia()
     {
-        using (var j = new Jogo("C2TDemo"))
+        var erros = new StringWriter();
+        TextWriter antes = Console.Error;
+        Console.SetError(erros);
+        try
         {
-            j.Fazer("", "type Input", "click Generate");
-            Assert.Equal("", Jogo.Achar<C2TDemo>().output.text);
+            using (var j = new Jogo("C2TDemo"))
+            {
+                j.Fazer("", "type Input", "click Generate");
+                Assert.Equal("", Jogo.Achar<C2TDemo>().output.text);
+            }
         }
+        finally { Console.SetError(antes); }
+        Assert.Equal("", erros.ToString()); // nothing thrown and logged
     }
 
     [Fact]

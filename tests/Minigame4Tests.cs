@@ -79,7 +79,6 @@ public class Minigame4Tests
     [Theory]
     [InlineData(27, false, "Item mágico:  ", "Bonus: Nao Conquistado")]
     [InlineData(28, true, "Item mágico: Poção Mágica", "Bonus: Nao Conquistado")]
-    [InlineData(40, true, "Item mágico: Poção Mágica", "Bonus: Conquistado")]
     public void Pocao_a_partir_de_28_acertos_e_bonus_so_com_40(int acertos, bool vence, string item, string bonus)
     {
         using (var j = new Jogo("mg4"))

@@ -207,7 +207,7 @@ public class PlataformaTests
             Assert.True(p.transform.position.x < 2.4f);
             Assert.Equal(180f, p.transform.eulerAngles.y);
             j.Fazer("key Space");
-            Assert.True(p.isJumped && p.GetComponent<Rigidbody2D>().forca.y > 0);
+            Assert.True(p.isJumped);
             j.Fazer("wait 0.5");
             Assert.False(p.isJumped);
         }

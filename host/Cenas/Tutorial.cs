@@ -23,15 +23,15 @@ namespace Host.Cenas
                 ControlePlacas placas = canvas.AddComponent<ControlePlacas>();
                 placas.placasTutorial0 = new List<GameObject>
                 {
-                    Placa(canvas, "placa_boas_vindas", "Bem-vindo ao tutorial! Aperte Enter para continuar."),
-                    Placa(canvas, "placa_controles", "Use as setas para andar e Espaço para pular. Os medidores mostram calorias, hidratação, pressão e glicemia. (Enter)"),
-                    Placa(canvas, "placa_alimento", "Ande até o alimento e encoste nele para pegá-lo. Segure Ctrl perto de um alimento para ver o nome. (Enter)"),
+                    Placa(canvas, "placa_boas_vindas"),
+                    Placa(canvas, "placa_controles"),
+                    Placa(canvas, "placa_alimento"),
                 };
-                placas.placasTutorial1 = Placa(canvas, "placa_polichinelo", "Ultraprocessado: as calorias foram ao máximo! Faça dois polichinelos: P começa um, P de novo para.");
-                placas.placastutorial2 = Placa(canvas, "placa_agua", "Pegue a água para se hidratar.");
-                placas.placastutorial3 = Placa(canvas, "placa_depois_agua", "A água hidrata e baixa a pressão e a glicemia. Agora pegue o alimento in natura. (Enter)");
-                placas.placastutorial4 = Placa(canvas, "placa_in_natura", "In natura ou minimamente processados são a base da alimentação. Agora pegue o processado. (Enter)");
-                placas.placastutorial5 = Placa(canvas, "placa_processado", "Processados, só com moderação. Siga até a porta para a fase 1! (Enter)");
+                placas.placasTutorial1 = Placa(canvas, "placa_polichinelo");
+                placas.placastutorial2 = Placa(canvas, "placa_agua");
+                placas.placastutorial3 = Placa(canvas, "placa_depois_agua");
+                placas.placastutorial4 = Placa(canvas, "placa_in_natura");
+                placas.placastutorial5 = Placa(canvas, "placa_processado");
                 placas.buttonPularTutorial = M.Botao("pular_tutorial", canvas);
                 M.Texto("texto_pular", placas.buttonPularTutorial.gameObject, "Pular tutorial");
 
@@ -78,9 +78,10 @@ namespace Host.Cenas
             };
         }
 
-        static GameObject Placa(GameObject canvas, string nome, string texto)
+        /// <summary>A sign panel: its art and words were not shipped, so it is a blank text.</summary>
+        static GameObject Placa(GameObject canvas, string nome)
         {
-            GameObject g = M.Texto(nome, canvas, texto).gameObject;
+            GameObject g = M.Texto(nome, canvas).gameObject;
             g.SetActive(false);
             return g;
         }

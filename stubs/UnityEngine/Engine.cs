@@ -48,9 +48,7 @@ namespace UnityEngine
         public static bool GetKey(KeyCode k) => agora.Contains(k);
         public static bool GetKeyDown(KeyCode k) => agora.Contains(k) && !antes.Contains(k);
         public static bool GetKeyUp(KeyCode k) => !agora.Contains(k) && antes.Contains(k);
-        public static bool GetKey(string k) => GetKey(Codigo(k));
         public static bool GetKeyDown(string k) => GetKeyDown(Codigo(k));
-        public static bool GetKeyUp(string k) => GetKeyUp(Codigo(k));
         public static bool GetMouseButtonDown(int b) => GetKeyDown(KeyCode.Mouse0 + b);
         public static bool GetMouseButtonUp(int b) => GetKeyUp(KeyCode.Mouse0 + b);
 
@@ -131,7 +129,6 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        public AudioClip clip;
         public bool mute;
         public bool isPlaying { get; private set; }
         public void Play() => isPlaying = true;
@@ -159,7 +156,7 @@ namespace UnityEngine
     {
         public Sprite sprite;
         public Color color = Color.white;
-        public bool flipX, flipY;
+        public bool flipX;
     }
 
     public class Rigidbody2D : Component
@@ -201,16 +198,10 @@ namespace UnityEngine
         }
     }
 
-    public class CustomYieldInstruction
+    /// <summary>Only built: nothing starts the coroutine that yields it.</summary>
+    public class WaitUntil
     {
-        public virtual bool keepWaiting => false;
-    }
-
-    public class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> condicao;
-        public WaitUntil(Func<bool> predicate) { condicao = predicate; }
-        public override bool keepWaiting => !condicao();
+        public WaitUntil(Func<bool> predicate) { }
     }
 }
 

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not Unity's code): Object, GameObject, Component, Behaviour,
-// MonoBehaviour and Transform, with the lifecycle that DESIGN.md lists. The frame loop and the
+// MonoBehaviour and Transform, with the lifecycle that the scripts rely on. The frame loop and the
 // scenes are in Player.cs.
 using System;
 using System.Collections;
@@ -33,14 +33,10 @@ namespace UnityEngine
         public override int GetHashCode() => base.GetHashCode();
         public override string ToString() => name + " (" + GetType().Name + ")";
 
-        public static void Destroy(Object o) => Destroy(o, 0f);
-        public static void Destroy(Object o, float t)
+        public static void Destroy(Object o)
         {
-            if (o is null) return;
-            if (t <= 0f) Player.destruir.Add(o);
-            else Player.destruirEm.Add((Time.time + t, o));
+            if (!(o is null)) Player.destruir.Add(o);
         }
-        public static void DestroyImmediate(Object o) => Player.Destruir(o);
         public static void DestroyImmediate(Object o, bool allowDestroyingAssets) => Player.Destruir(o);
         public static void DontDestroyOnLoad(Object o)
         {
@@ -48,10 +44,9 @@ namespace UnityEngine
             if (go != null) go.transform.root.gameObject.permanente = true;
         }
 
-        public static T Instantiate<T>(T original) where T : Object => (T)Copia.Instanciar(original, null, null, null);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Copia.Instanciar(original, null, null, parent);
+        public static T Instantiate<T>(T original) where T : Object => (T)Copia.Instanciar(original, null, null);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
-            (T)Copia.Instanciar(original, position, rotation, null);
+            (T)Copia.Instanciar(original, position, rotation);
 
         public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
         public static T[] FindObjectsOfType<T>() where T : Object
@@ -90,8 +85,6 @@ namespace UnityEngine
         public bool activeInHierarchy => ativo && (transform.pai == null || transform.pai.gameObject.activeInHierarchy);
         internal bool EhPrefab => transform.root.gameObject.prefab;
 
-        public bool CompareTag(string t) => tag == t;
-
         public void SetActive(bool valor)
         {
             if (ativo == valor) return;
@@ -126,9 +119,7 @@ namespace UnityEngine
         public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
         public Component GetComponent(Type t) => componentes.FirstOrDefault(c => t.IsInstanceOfType(c) && !c.destruido);
         public T[] GetComponents<T>() => componentes.Where(c => c is T && !c.destruido).Cast<T>().ToArray();
-        public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
-        public T GetComponentInChildren<T>(bool includeInactive) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
-        public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
+        public T GetComponentInChildren<T>() => GetComponentsInChildren<T>(false).FirstOrDefault();
         public T[] GetComponentsInChildren<T>(bool includeInactive) =>
             Player.Arvore(this).Where(g => g == this || includeInactive || g.activeInHierarchy)
                 .SelectMany(g => g.GetComponents<T>()).ToArray();
@@ -160,13 +151,9 @@ namespace UnityEngine
         public override string name { get => go.name; set => go.name = value; }
         internal override bool Morto => destruido || go == null || go.destruido;
 
-        public bool CompareTag(string t) => go.tag == t;
         public T GetComponent<T>() => go.GetComponent<T>();
-        public Component GetComponent(Type t) => go.GetComponent(t);
         public T[] GetComponents<T>() => go.GetComponents<T>();
         public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
-        public T GetComponentInChildren<T>(bool includeInactive) => go.GetComponentInChildren<T>(includeInactive);
-        public T[] GetComponentsInChildren<T>() => go.GetComponentsInChildren<T>();
         public T[] GetComponentsInChildren<T>(bool includeInactive) => go.GetComponentsInChildren<T>(includeInactive);
         public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
     }
@@ -190,11 +177,9 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        public void Invoke(string methodName, float time) => Player.invocacoes.Add(new Player.Invocacao(this, methodName, Time.time + time, -1));
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
             Player.invocacoes.Add(new Player.Invocacao(this, methodName, Time.time + time, repeatRate));
         public void CancelInvoke() => Player.invocacoes.RemoveAll(i => i.alvo == this);
-        public void CancelInvoke(string methodName) => Player.invocacoes.RemoveAll(i => i.alvo == this && i.metodo == methodName);
     }
 
     public class Transform : Component
@@ -234,6 +219,5 @@ namespace UnityEngine
             else { Player.todos.Remove(go); Player.todos.Add(go); }
         }
         public void Translate(Vector3 v) => position += rotation * v;
-        public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
     }
 }
