@@ -22,7 +22,7 @@ public class CameraFollow : MonoBehaviour
         Vector3 positionNow = new Vector3(posicao.x, posicao.y , 0);
         transform.position = Vector3.Slerp(transform.position, positionNow, Time.time);
 
-       if (Input.GetKey(KeyCode.F2))
+       if (Input.GetKeyDown(KeyCode.F2))
        {
             
            if(this.gameObject.GetComponent<AudioSource>().mute == true)

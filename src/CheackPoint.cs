@@ -1,7 +1,7 @@
 /*
  * Stores level progress as a comma-separated line of '0'/'1' flags in a file under the streaming
  * assets folder. Awake sets the path, and resets the file only in the "nivel" scene. editFile sets
- * one flag, and readFile hands the raw text to callers that count the flags.
+ * one phase's flag, and readFile hands the raw text to callers that count the flags.
  */
 using System;
 using System.IO;
@@ -60,13 +60,12 @@ public class CheackPoint : MonoBehaviour
         char[] arr = new char[10];
         arr = chars.ToCharArray();
         chars = string.Empty;
-        // j counts only the '0' characters seen so far, so id_fase picks the id_fase-th flag that
-        // is still unset, not a fixed slot. From "0,0,0,0,0", editFile(2) gives "0,1,0,0,0", and
-        // calling editFile(2) again gives "0,1,1,0,0".
+        // j counts the flags seen so far, so id_fase sets the phase's own slot. From "0,0,0,0,0",
+        // editFile(2) gives "0,1,0,0,0", and calling editFile(2) again leaves it so.
         int j = 0;
         for (int i = 0; i < arr.Length; i++)
         {
-            if (arr[i].Equals('0'))
+            if (!arr[i].Equals(','))
             {
                 j++;
                 if (j == id_fase)

@@ -15,7 +15,7 @@ public class ObjetivoDaFase : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        
+        b.onClick.AddListener(clickDestroy);
     }
     void Awake()
     {
@@ -35,7 +35,6 @@ public class ObjetivoDaFase : MonoBehaviour
         {
             clickDestroy();
         }
-        b.onClick.AddListener(clickDestroy);
     }
 
     void clickDestroy()

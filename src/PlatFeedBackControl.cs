@@ -159,7 +159,7 @@ public class PlatFeedBackControl : MonoBehaviour
 
         texto += "In Natura ou Minimamente Processados.: " + dtl.Qin;
         // Counts are checked against the player's thresholds. In natura and processed fail when
-        // below minIn or minPro, and ultra-processed fails when it reaches maxUltra or more.
+        // below minIn or minPro, and ultra-processed fails when it passes maxUltra.
         if (dtl.Qin < player.minIn)
             texto += "    [X]\n\n";
         else
@@ -172,7 +172,7 @@ public class PlatFeedBackControl : MonoBehaviour
             texto += "    [OK]\n\n";
 
         texto += "Ultraprocessados: " + dtl.Qultra;
-        if (dtl.Qultra >= player.maxUltra)
+        if (dtl.Qultra > player.maxUltra)
             texto += "    [X] <==\n\n";
         else
             texto += "    [OK]\n\n";
@@ -341,8 +341,8 @@ public class PlatFeedBackControl : MonoBehaviour
         }
         else
         {
-            // On a fail, phase n reloads its own choice scene. Phase 5, or any other value, loads
-            // no scene and the screen stays up.
+            // On a fail, phase n reloads its own choice scene. Any other value loads no scene and
+            // the screen stays up.
             if (fase_atual == 1)
             {
                 SceneManager.LoadScene("escolha_basico_1");
@@ -358,6 +358,10 @@ public class PlatFeedBackControl : MonoBehaviour
             if (fase_atual == 4)
             {
                 SceneManager.LoadScene("escolha_basico_4");
+            }
+            if (fase_atual == 5)
+            {
+                SceneManager.LoadScene("escolha_basico_5");
             }
            
             

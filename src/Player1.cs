@@ -233,6 +233,7 @@ public class Player1 : MonoBehaviour
     {
 
         TeclaEscape();
+        distanciaPercorrida = 0; // distancia deste quadro; fica zero se o jogador nao anda
         Movimentar();
         EstaNoChao();
         AtualizaHud();
@@ -549,7 +550,7 @@ public class Player1 : MonoBehaviour
             //PLATARFORMA 1
             /*Log PLATAFORMA 1*/
             log.addLog(new LogPlatRow(data,
-                                      -4,
+                                      -5,
                                       In,
                                       Pro,
                                       Ultra,
@@ -727,7 +728,7 @@ public class Player1 : MonoBehaviour
 
     public void verificaUltra()
     {
-        if (Ultra >= maxUltra)
+        if (Ultra > maxUltra)
         {
             // Atualiza a pontuacao guardada na plataforma1
             dados.geral.pontuacao = pontuacao;
@@ -763,7 +764,7 @@ public class Player1 : MonoBehaviour
         {
             nome_texto.color = cor_blink;
         }
-        nome_texto.color = cor_original;
+        Invoke("resetaCorTextos", 0.5f);
 
     }
     public void resetaCorTextos()

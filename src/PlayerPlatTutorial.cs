@@ -73,6 +73,7 @@ public class PlayerPlatTutorial : MonoBehaviour
     {
         TeclaEscape();
         playerCanMove = GameObject.Find("CanvasPlacas").GetComponent<ControlePlacas>().playerCanMove;
+        distanciaPercorrida = 0; // distancia deste quadro; fica zero se o jogador nao anda
 
         if (playerCanMove)
         {
@@ -246,10 +247,12 @@ public class PlayerPlatTutorial : MonoBehaviour
             int item = alimento.GetItem()-1;
 
             int[] dificuldade = { 10, 3, 0 };
+            int[] estadoDaColeta = { 5, 7, 1 }; // a placa em que cada nivel e coletado, como no switch abaixo
 
             int nivelProcessamento = AlimentoInfo.valueOf(item).np;
 
-            pontuacao += dificuldade[nivelProcessamento];
+            if (controle.estado == estadoDaColeta[nivelProcessamento])
+                pontuacao += dificuldade[nivelProcessamento];
             texto_score.text = pontuacao.ToString();
 
             Debug.Log("nivelProcessamento " + nivelProcessamento);

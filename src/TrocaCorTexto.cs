@@ -35,10 +35,11 @@ public class TrocaCorTexto : MonoBehaviour
             cor_atual = cor_blink;
             
         }
-        if (cor_atual != cor_original)
+        else if (cor_atual != cor_original)
         {
             cor_atual = cor_original;
         }
+        marcador.color = cor_atual;
     }
 
 }

@@ -90,12 +90,12 @@ public class PlataformaTests
             Player1 p = Jogo.Achar<Player1>();
             int ultimo = 0;
             while (!Jogo.Achar<PlatFeedBackControl>()) ultimo = Coletar(j, 0, 1, 2);
-            Assert.Equal((5, 2), (p.Ultra, AlimentoInfo.valueOf(ultimo - 1).np));
+            Assert.Equal((6, 2), (p.Ultra, AlimentoInfo.valueOf(ultimo - 1).np)); // maxUltra 5 is allowed, as the door allows it
             j.Fazer("");
             Assert.Contains("titulo: Ops! / Você não conseguiu passar para a próxima fase!", j.Tela());
             Assert.Contains(";" + ultimo + ";", j.Arquivo("plat3.csv").Split('\n')[p.In + p.Pro + p.Ultra]);
             j.Fazer("click ver_desempenho");
-            Assert.Contains("Ultraprocessados: 5    [X] <==", j.Tela());
+            Assert.Contains("Ultraprocessados: 6    [X] <==", j.Tela());
             Assert.Contains("rotulo_continuar: Reniciar Fase", j.Tela());
             j.Fazer("click menu");
             Assert.Equal("menu", j.Cena);
@@ -105,8 +105,10 @@ public class PlataformaTests
     [Fact]
     public void Tempo_esgotado_reprova_e_o_desempenho_marca_OK_e_X_pelas_regras_da_fase()
     {
-        using (Jogo j = Fase("plat2", 2, "click jogar"))
+        using (Jogo j = Fase("plat2", 2, "wait 0.1"))
         {
+            j.Fazer("click jogar", "");
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(j.Saida, "CLICKO")); // one click, one start
             j.Fazer("key P", "", "key P", "", "key P", "wait 359");
             Assert.False(Jogo.Achar<PlatFeedBackControl>());
             j.Fazer("wait 1.5");
@@ -155,6 +157,7 @@ public class PlataformaTests
     {
         using (Jogo j = Fase("plat1", 1))
         {
+            File.WriteAllText(Path.Combine(j.Pasta, "save.csv"), "1,0,0,0,0"); // phase 1 played before
             Player1 p = Jogo.Achar<Player1>();
             j.Fazer("collide Porta");
             Assert.False(p.condicaoPorta || p.portaAberta);
@@ -170,6 +173,7 @@ public class PlataformaTests
             Assert.False(Jogo.Achar<PlatFeedBackControl>());
             j.Fazer("collide Porta");
             Assert.Equal(1, Jogo.Achar<PlatFeedBackControl>().log.passouFase);
+            Assert.Equal("1,0,0,0,0", j.Arquivo("save.csv")); // phase 2 stays closed
         }
     }
 
@@ -194,6 +198,9 @@ public class PlataformaTests
         using (Jogo j = Fase("plat1", 1))
         {
             Player1 p = Jogo.Achar<Player1>();
+            Color antes = p.texto_tempo.color;
+            j.Fazer("");
+            Assert.True(antes == Color.red ^ p.texto_tempo.color == Color.red); // the time blinks for its first 3 s
             j.Fazer("key P", "", "key P", "", "key P");
             Assert.Equal((-100f, -40f), (p.kcal.value, p.hidra.value));
             j.Fazer("wait 1.1");
@@ -206,6 +213,10 @@ public class PlataformaTests
             j.Fazer("key LeftArrow 0.5");
             Assert.True(p.transform.position.x < 2.4f);
             Assert.Equal(180f, p.transform.eulerAngles.y);
+            float glic = p.glic.value;
+            j.Fazer("wait 0.5");
+            Assert.Equal(glic, p.glic.value); // standing still drains no meter
+            Assert.Equal(Jogo.Achar<TrocaCorTexto>().cor_original, p.texto_tempo.color);
             j.Fazer("key Space");
             Assert.True(p.isJumped);
             j.Fazer("wait 0.5");

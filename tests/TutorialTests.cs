@@ -47,7 +47,7 @@ public class TutorialTests
             Assert.Equal((0, 0, 0f), (c.estado, p.Ultra, p.agua));
             Assert.NotNull(GameObject.Find("alimento_ultraprocessado"));
             j.Fazer("key Return", "key Return", "key Return", "", "", "collide Alimento", "", "collide Alimento");
-            Assert.Equal((2, 1, 0), (c.estado, p.Ultra, p.In));
+            Assert.Equal((2, 1, 0, 0), (c.estado, p.Ultra, p.In, p.pontuacao));
             Assert.NotNull(GameObject.Find("alimento_in_natura"));
             Assert.Equal("0", p.texto_min.text);
         }
@@ -60,10 +60,13 @@ public class TutorialTests
         {
             j.Fazer("key LeftControl");
             Assert.Contains("nome_ultraprocessado: \n", j.Tela());
-            j.Fazer("key RightArrow 1", "key LeftControl");
+            j.Fazer("key RightArrow 1");
+            float pa = Jogo.Achar<PlayerPlatTutorial>().pa.value;
+            j.Fazer("key LeftControl");
             Assert.Contains("nome_ultraprocessado: Refrigerante", j.Tela());
             j.Fazer("");
             Assert.Contains("nome_ultraprocessado: \n", j.Tela());
+            Assert.Equal(pa, Jogo.Achar<PlayerPlatTutorial>().pa.value); // standing still drains no meter
         }
     }
 

@@ -177,6 +177,7 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
+        public void Invoke(string methodName, float time) => Player.invocacoes.Add(new Player.Invocacao(this, methodName, Time.time + time, -1));
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
             Player.invocacoes.Add(new Player.Invocacao(this, methodName, Time.time + time, repeatRate));
         public void CancelInvoke() => Player.invocacoes.RemoveAll(i => i.alvo == this);
