@@ -130,6 +130,8 @@ public class ControleInicio : MonoBehaviour {
         {
             Debug.Log("ControleInicio: Acabou o tempo!");
             score.isOmissao = true; //Ativa a variável isOmissao para saber que o item foi omitido
+            score.matriz_tempo_utilizado.SetValue(int.Parse(max_cron) - timeLeft,indice); // Computa o tempo gasto até o fim do cronômetro
+            score.matriz_respostas.SetValue(false,indice); // A omissão conta como erro
 
             GravaEscolha();
 
@@ -176,6 +178,9 @@ public class ControleInicio : MonoBehaviour {
     public void BotaoA()
     {
         Debug.Log ("ControleInicio.BotaoA: Botão escolhido foi A");
+        score.matriz_tempo_utilizado.SetValue(int.Parse(max_cron) - timeLeft,indice); // Computa o tempo gasto no processamento da resposta
+        score.matriz_respostas.SetValue(resultado[0] == "A",indice); // Computa a resposta
+        GravaEscolha();
 
         if(resultado[0] == "A" ) //Pega o resultado da chamada GeraTextos
         {
@@ -194,6 +199,9 @@ public class ControleInicio : MonoBehaviour {
     public void BotaoB()
     {
         Debug.Log ("ControleInicio.BotaoB: Botão escolhido foi B");
+        score.matriz_tempo_utilizado.SetValue(int.Parse(max_cron) - timeLeft,indice); // Computa o tempo gasto no processamento da resposta
+        score.matriz_respostas.SetValue(resultado[0] == "B",indice); // Computa a resposta
+        GravaEscolha();
 
         if(resultado[0] == "B") //Pega o resultado da chamada GeraTextos
         {
@@ -214,7 +222,7 @@ public class ControleInicio : MonoBehaviour {
     public void PegaTecla()
     {
         //Se a tecla esquerda foi pressionada no nível padrão
-        if (Input.GetKey (KeyCode.LeftArrow) && resultado[0] == "A")
+        if (Input.GetKeyDown (KeyCode.LeftArrow) && resultado[0] == "A")
         {
             Debug.Log("ControleInicio.PegaTecla: Seta escolhida foi esquerda e botão correto é A");
            
@@ -229,7 +237,7 @@ public class ControleInicio : MonoBehaviour {
         }
 
         //Se a tecla esquerda foi pressionada no nível padrão
-        if (Input.GetKey (KeyCode.LeftArrow) && resultado[0] == "B")
+        if (Input.GetKeyDown (KeyCode.LeftArrow) && resultado[0] == "B")
         {
             Debug.Log("ControleInicio.PegaTecla: Seta escolhida foi esquerda e botão correto é B");
 
@@ -244,7 +252,7 @@ public class ControleInicio : MonoBehaviour {
         }
 
         //Se a tecla direita foi pressionada no nível padrão com botão correto B na vertical
-        if (Input.GetKey (KeyCode.RightArrow) && resultado[0] == "B")
+        if (Input.GetKeyDown (KeyCode.RightArrow) && resultado[0] == "B")
         {
             Debug.Log("ControleInicio.PegaTecla: Seta escolhida foi direita e botão correto é B");
            
@@ -259,7 +267,7 @@ public class ControleInicio : MonoBehaviour {
         }
 
         //Se a tecla direita foi pressionada no nível padrão com o botão errado
-        if (Input.GetKey (KeyCode.RightArrow) && resultado[0] == "A")
+        if (Input.GetKeyDown (KeyCode.RightArrow) && resultado[0] == "A")
         {
             Debug.Log("ControleInicio.PegaTecla: Seta escolhida foi direita e botão correto é A");
             

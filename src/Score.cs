@@ -194,13 +194,13 @@ Por isso também eu desconsidero a variável erros e acresço a variável omissa
     public void IncAcertos()                                    // FUNCAO para CHAVE. Procura pela maior variável pra 100%, e de acordo com os acertos e o tempo que ele usou, o aumento do slider pode ser proporcional
     { 
             acertos += 1;
-        // With acertos_treshold 0.7 and 21 foods, the 15th hit is the first to pass, since 14/21
-        // is about 0.667. From then on each hit also marks its answer slot true.
+            matriz_respostas.SetValue(true, gerenciador.GetIndexNumber());
+        // Each hit marks its answer slot true. With acertos_treshold 0.7 and 21 foods, the 15th hit
+        // is the first to pass, since 14/21 is about 0.667.
         if (GetChaveSlider() > acertos_treshold)
         {
             isChave = true;
             matriz_inventario.SetValue("Chave", 0);
-            matriz_respostas.SetValue(true, gerenciador.GetIndexNumber());
         }
     } 
 
@@ -284,11 +284,11 @@ Por isso também eu desconsidero a variável erros e acresço a variável omissa
 
     public bool VerificaChave()                         //Chave é definida por quantidade de treshold da lógica de 30/70
     {
-        // Weights hits by acertos_treshold and tempo_total by cron_treshold. Start sets neither
-        // cron_treshold nor tempo_total, so they keep their inspector values. Example: 15 hits,
-        // cron_treshold 0.3 and tempo_total 20 give 0.7·15 + 0.3·20 = 16.5. The result is compared
-        // with the stored chave_slider, which changes only when GetChaveSlider runs.
-        chave_treshold = acertos_treshold * acertos + cron_treshold * tempo_total;
+        // The ratio of hits must reach acertos_treshold plus tempo_total weighted by cron_treshold.
+        // Start sets neither cron_treshold nor tempo_total, so they keep their inspector values.
+        // Example: 15 hits of 21 give about 0.714, which reaches 0.7 when the time part is 0. The
+        // ratio is the stored chave_slider, which changes only when GetChaveSlider runs.
+        chave_treshold = acertos_treshold + cron_treshold * tempo_total;
         if(chave_slider >= chave_treshold)
         {
             //pega chave

@@ -99,7 +99,7 @@ public class FeedBackMg1 : MonoBehaviour
         velocidade_inicial.text ="Acertou " +dados.total_de_acertos+ " perguntas, sua velocidade máxima é " + dados.velocidade + ".";
         Debug.Log("FeedBackMg1: O total de erros vale: " + velocidade_inicial.text);
 
-        pulo_inicial.text = "Economizou " + dados.tempo_nao_utilizado + " segundos, seu pulo máximo é " + dados.tempo_nao_utilizado + ".";
+        pulo_inicial.text = "Economizou " + dados.tempo_nao_utilizado + " segundos, seu pulo máximo é " + dados.pulo + ".";
         Debug.Log("FeedBackMg1: O total de erros vale: " + pulo_inicial.text);
     }
 

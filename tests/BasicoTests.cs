@@ -5,11 +5,11 @@ using Xunit;
 
 public class BasicoTests
 {
-    /// <summary>Answers the food on screen right or wrong with an arrow key, or with its button.</summary>
-    static void Responder(Jogo j, bool certo, bool botao = false)
+    /// <summary>Answers the food on screen right or wrong with an arrow key (held for segundos, if given), or with its button.</summary>
+    static void Responder(Jogo j, bool certo, bool botao = false, string segundos = "")
     {
         bool esquerda = (Jogo.Achar<ControleInicio>().resultado[0] == "A") == certo;
-        j.Fazer(botao ? (esquerda ? "click BotaoA" : "click BotaoB") : (esquerda ? "key LeftArrow" : "key RightArrow"));
+        j.Fazer(botao ? (esquerda ? "click BotaoA" : "click BotaoB") : (esquerda ? "key LeftArrow" : "key RightArrow") + segundos);
     }
 
     /// <summary>Plays on until the next food is on screen.</summary>
@@ -48,8 +48,8 @@ public class BasicoTests
             Assert.Equal(new[] { 8f, 2f, 70f }, new[] { s.acertos, s.erros, Score.ponto });
             Assert.True(s.isChave);
             string[][] linhas = j.Arquivo("mg1.csv").Trim().Split('\n').Select(l => l.Trim().Split(';')).ToArray();
-            Assert.Equal(itens.Where((_, i) => i != 1).Select(x => x.ToString()), linhas.Select(l => l[6]));
-            Assert.Equal(new[] { "False", "False" }.Concat(Enumerable.Repeat("True", 7)), linhas.Select(l => l[9]));
+            Assert.Equal(itens.Select(x => x.ToString()), linhas.Select(l => l[6]));
+            Assert.Equal(new[] { "False", "True", "False" }.Concat(Enumerable.Repeat("True", 7)), linhas.Select(l => l[9]));
             Assert.Contains("txtInfo: Parabéns você conquistou o item chave !!", j.Tela());
 
             j.Fazer("key Space");
@@ -59,6 +59,7 @@ public class BasicoTests
                 "inventario: Inventario:  Conquistou o item mágico chave !", "pontos: Pontos: 70", "bonus: Bonus: não conquistou!",
                 "total_pontos: Total Pontos: 70", "velocidade_inicial: Acertou 8 perguntas, sua velocidade máxima é 8." })
                 Assert.Contains(t, tela);
+            Assert.Contains("seu pulo máximo é " + Jogo.Achar<gameData>().pulo + ".", tela);
             j.Fazer("wait 1", "key Return", "");
             Assert.Equal("escolha_basico_1", j.Cena);
         }
@@ -70,7 +71,7 @@ public class BasicoTests
         using (var j = new Jogo("basico"))
         {
             j.Fazer("");
-            Responder(j, true);
+            Responder(j, true, segundos: " 15"); // held past the answer screen: the next food waits for its own press
             Proxima(j);
             j.Fazer("wait 10");
             Proxima(j);
@@ -80,7 +81,7 @@ public class BasicoTests
             Assert.False(s.isOmissao);
             Assert.Equal(3, Jogo.Achar<Gerenciador>().GetIndexNumber());
             Assert.Contains("texto: Errou!", j.Tela());
-            Assert.EndsWith("False;0;0", j.Arquivo("mg1.csv").Trim());
+            Assert.Matches(@";False;9\.5\d*;0$", j.Arquivo("mg1.csv").Trim()); // the time that ran out
         }
     }
 
@@ -111,6 +112,7 @@ public class BasicoTests
             Gerenciador g = Jogo.Achar<Gerenciador>();
             for (int i = 0; i < 7; i++) s.IncAcertos();
             Assert.False(s.isChave); // 7 de 10 é 70%, não mais
+            Assert.True(s.matriz_respostas[0]); // each hit is kept, before the key too
             int item = g.item;
             for (int i = 0; i < 10; i++) g.IncrementaIndexNumber();
             j.Fazer("wait 1");
