@@ -152,7 +152,7 @@ public class GerenciadorMG2 : MonoBehaviour {
 
 						estadoAtual = "tempoEsgotou";//muda a variavel de estado atual para tempo esgotou, para q possa ser feito ums feedback bonito
 
-						log.addLog(new LogRow(false, 30, -5, System.DateTime.Now.ToString("dd-MM-yyyy HH:mm:ss"), infoAtual,nivel)); // já add valores para a pontução, e informações relevantes para log do professor
+						log.addLog(new LogRow(false, max_cron, -5, System.DateTime.Now.ToString("dd-MM-yyyy HH:mm:ss"), infoAtual,nivel)); // já add valores para a pontução, e informações relevantes para log do professor
                         
 						}
 					 else{ // caso contrario a pessoa deu uma extaca resposta, porem incorreta

@@ -106,8 +106,10 @@ public class TelaFeedback : MonoBehaviour {
 		dados.total_de_tempo = TempoDisponivel.ToString();
 		auxInforTxt += "Tempo utilizado: "+ TempoUtilizado.ToString() + " segundos\n\n";
 		dados.tempo_utilizado = TempoUtilizado.ToString();
-		auxInforTxt += "Item mágico: "+ "Mapa" + "\n";
-		dados.inventario = "Mapa";
+		auxInforTxt += "Item mágico: "+ (dados.isMapa ? "Mapa" : "não conquistou") + "\n";
+		if(dados.isMapa){
+			dados.inventario = "Mapa";
+		}
 		auxInforTxt += "Bonus: " + dados.bonus + "\n";
 		auxInforTxt += "Pontuação: " + log.pontuacao.ToString() + "\n";
 		auxInforTxt += "Total: " + pontuacaoTotal.ToString() + "\n\n";

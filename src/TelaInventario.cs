@@ -123,6 +123,9 @@ public class TelaInventario : MonoBehaviour
     void sair()
     {
         sairTela = true;
+        // No minigame 2 não há Score: o GerenciadorMG2 abre a tela de feedback, que carrega a cena de escolha
+        if (score == null)
+            return;
         if (dados.geral.fase == 1)
         {
             dados.nivel = score.nivel;

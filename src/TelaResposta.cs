@@ -46,6 +46,7 @@ public class TelaResposta : MonoBehaviour {
 
 	void Awake(){
 		contador = FindObjectOfType<ControleSlider>();
+		buttonProsseguir.onClick.AddListener(exit);
 	}
 	private void OnEnable() {
 		sairTela = false;
@@ -58,8 +59,6 @@ public class TelaResposta : MonoBehaviour {
 
 		feedbackResposta = Gerenciador2.estadoAtual;
 		setAll();
-
-		buttonProsseguir.onClick.AddListener(exit);
 	}
 
 	private void setAll(){

@@ -50,7 +50,7 @@ public class Minigame2Tests
             Assert.Equal(11, linhas.Length);
             Assert.StartsWith("Id;Nome;Idade;Fase;Nivel", linhas[0]);
             Assert.Equal(new[] { "False", "False", "True" }, linhas.Skip(1).Take(3).Select(l => l.Split(';')[12]));
-            Assert.EndsWith(";30", linhas[2].TrimEnd()); // a timed-out answer counts 30 seconds
+            Assert.EndsWith(";10", linhas[2].TrimEnd()); // a timed-out answer counts the level's 10 seconds
             j.Fazer("click voltar");
             Assert.Equal("escolha_basico_2", j.Cena);
         }
@@ -71,6 +71,29 @@ public class Minigame2Tests
             Assert.Contains("Bonus: 100 / Pontuação: 70 / Total: 170", j.Tela());
             gameData dados = Jogo.Achar<gameData>();
             Assert.Equal(("170", "100", true), (dados.total_pontos, dados.bonus, dados.isBonus));
+        }
+    }
+
+    [Fact]
+    public void Sem_o_mapa_o_feedback_nao_o_da_e_sair_do_inventario_nao_falha()
+    {
+        var erros = new System.IO.StringWriter();
+        System.IO.TextWriter antes = System.Console.Error;
+        System.Console.SetError(erros);
+        using (var j = new Jogo("minigame2"))
+        {
+            j.Fazer("");
+            for (int i = 0; i < 10; i++)
+            {
+                Responder(j, false);
+                j.Fazer("key Space", "", "");
+            }
+            j.Fazer("key Space", "", "", "");
+            System.Console.SetError(antes);
+            Assert.Contains("Item mágico: não conquistou", j.Tela());
+            gameData dados = Jogo.Achar<gameData>();
+            Assert.Equal((false, "Não conquistou o item mágico mapa !"), (dados.isMapa, dados.inventario));
+            Assert.Equal("", erros.ToString());
         }
     }
 
