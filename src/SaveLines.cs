@@ -1,5 +1,6 @@
 /*
- * Writes one minigame session record to the mg1 CSV path at Start, using fixed field values.
+ * Appends one minigame session record, as one comma-separated row, to the mg1 CSV path at Start,
+ * using fixed field values.
  */
 using UnityEngine;
 using System.IO;
@@ -50,9 +51,7 @@ public class SaveLines: MonoBehaviour
 			id, nome, idade, timestamp, data, hora, nivel, fase, alimento, acerto, tempo_resposta, pontos_mg
 		};
 
-			// WriteAllLines replaces the whole file and writes each element on its own line. The
-			// twelve values therefore become twelve lines, not one comma-separated row.
-			File.WriteAllLines (filePath, output);
+			File.AppendAllLines (filePath, new string[] { string.Join (",", output) });
 		
 	}
 		

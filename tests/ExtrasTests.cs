@@ -45,7 +45,7 @@ public class ExtrasTests
     }
 
     [Fact]
-    public void Save_acrescenta_suas_linhas_e_SaveLines_troca_o_mg1_por_uma_linha_por_campo()
+    public void Save_e_SaveLines_acrescentam_cada_um_uma_linha_separada_por_virgulas()
     {
         string antes = Directory.GetCurrentDirectory();
         using (var j = new Jogo())
@@ -65,9 +65,8 @@ public class ExtrasTests
                 Assert.Equal(new[] { plat, plat }, File.ReadAllLines(Path.Combine(dados, "Plat1", "plat1.csv")));
 
                 j.Fazer("add SaveLines");
-                string[] linhas = File.ReadAllLines(Path.Combine(dados, "Mg1", "mg1.csv"));
-                Assert.Equal(12, linhas.Length);
-                Assert.Equal("Um tipo de alimento da tabela Taco", linhas[8]);
+                Assert.Equal(new[] { mg, mg, "1,José Bonifácio de Andrade e Silva,12,02-04-2017 10:22:45,02-04-2017,10:22:45,0,2,"
+                    + "Um tipo de alimento da tabela Taco,true,8.7,43" }, File.ReadAllLines(Path.Combine(dados, "Mg1", "mg1.csv")));
             }
             finally { Directory.SetCurrentDirectory(antes); }
         }
