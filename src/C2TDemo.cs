@@ -84,7 +84,7 @@ public static class AlimentoInfo
 	public static int totalAlimentos;
 
 	/// <summary>
-	/// Each gameData sets this as it wakes.
+	/// The gameData that stays across scenes sets this as it first wakes.
 	/// </summary>
 	public static gameData dados;
 

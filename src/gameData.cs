@@ -116,14 +116,12 @@ public class gameData : MonoBehaviour
     private void Awake()
     {
         teste = Resources.Load<TextAsset>("alimentos2").text;
-        // This runs before the duplicate check, so AlimentoInfo.dados refers to the most recently
-        // woken instance, even one that is then destroyed.
-        AlimentoInfo.setGameData(this);
 
         if (gameobject == null)
         {
             gameobject = gameObject;
             instance = this;
+            AlimentoInfo.setGameData(this);
         }
         else if (gameobject != this)
         {
