@@ -48,6 +48,7 @@ public class FeedBackMG3 : MonoBehaviour
     {
         data = GameObject.Find("GameData").GetComponent<gameData>();
         gerenciador = GetComponentInParent<GerenciadorMg3>();
+        botaoSair.onClick.AddListener(botao_sair);
     }
     void Start()
     {
@@ -126,8 +127,6 @@ public class FeedBackMG3 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        botaoSair.onClick.AddListener(botao_sair);
-
         if (Input.GetKeyDown("space"))
         {
             SceneManager.LoadScene("escolha_basico_3");

@@ -19,7 +19,7 @@ public class TelaCmg3 : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-
+        botao_continua.onClick.AddListener(botao_clicado);
     }
 
     // Update is called once per frame
@@ -41,7 +41,6 @@ public class TelaCmg3 : MonoBehaviour
             TelaC.SetActive(false);
             TelaDoGerenciador.SetActive(true);
         }
-        botao_continua.onClick.AddListener(botao_clicado);
     }
     void botao_clicado()
     {

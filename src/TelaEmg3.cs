@@ -19,7 +19,7 @@ public class TelaEmg3 : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-
+        botao_continua.onClick.AddListener(botao_clicado);
     }
 
     // Update is called once per frame
@@ -42,8 +42,6 @@ public class TelaEmg3 : MonoBehaviour
 
             TelaDoGerenciador.SetActive(true);
         }
-
-        botao_continua.onClick.AddListener(botao_clicado);
     }
 
     void botao_clicado()

@@ -19,14 +19,12 @@ public class TelaInventarioMG3 : MonoBehaviour
     void Start()
     {
         Destroy(Canvas);
-
+        botao_continua.onClick.AddListener(botao_sair);
     }
 
 
     void Update()
     {
-       botao_continua.onClick.AddListener(botao_sair);
-
         if (Input.GetKeyDown("space"))
         {
             Tela_feedBack.SetActive(true);
