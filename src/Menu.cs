@@ -223,7 +223,7 @@ public class Menu: MonoBehaviour
 		}
 
 		// Gate for starting a stage. With telaEscolhaAtual 3 and dados.geral.fase 2, none of these
-		// choices load; with fase 3 or more they do. Most branches set fase to the stage number
+		// choices load; with fase 3 or more they do. Each branch sets fase to the stage number
 		// and nivel to 0 before loading.
 		if (telaEscolhaAtual <= dados.geral.fase) {
 			if (cena == "escolha_mg1_basico") {
@@ -257,6 +257,8 @@ public class Menu: MonoBehaviour
 				SceneManager.LoadScene ("plat3");
 			}
 			if (cena == "escolha_mg4_basico") {
+				dados.geral.fase = 4;
+				dados.geral.nivel = 0;
 				SceneManager.LoadScene ("mg4");
 			}
 			if (cena == "escolha_plat4_basico") {

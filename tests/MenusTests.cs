@@ -76,6 +76,20 @@ public class MenusTests
     }
 
     [Fact]
+    public void Escolha_do_minigame_4_marca_a_fase_4_e_zera_o_nivel()
+    {
+        using (var j = new Jogo("escolha_basico_4"))
+        {
+            j.Fazer("");
+            gameData dados = Jogo.Achar<Menu>().dados;
+            dados.geral.nivel = 2;
+            j.Fazer("click escolha_mg4_basico");
+            Assert.Equal("mg4", j.Cena);
+            Assert.Equal(new[] { 4, 0 }, new[] { dados.geral.fase, dados.geral.nivel });
+        }
+    }
+
+    [Fact]
     public void Setas_trocam_os_paineis_dando_a_volta()
     {
         using (var j = new Jogo("escolha_basico_4"))
