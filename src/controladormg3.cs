@@ -138,18 +138,14 @@ public class Controladormg3 : MonoBehaviour
     {
 
         total_de_alimentos = csvAlimentos.NumRows();
-        //PARA O NIVEL BASICO
-        if (int.Parse(ciclo) == 1)
-        {
-            //transfere a lista para a lista do codigo
-            lista_gamedata = data.alimentos.listaAlimentosIn;
-            lista_gamedata.AddRange(data.alimentos.listaAlimentosPro);
-            lista_gamedata.AddRange(data.alimentos.listaAlimentosUltra);
-            indices_usados = new int[10];
-            //tem que transforma em array para copiar
-            System.Array.Copy(lista_gamedata.ToArray(), indices_usados, 10);
-           
-        }
+        //PARA TODOS OS CICLOS: copia a lista do gamedata para a lista do codigo
+        lista_gamedata = new List<int>(data.alimentos.listaAlimentosIn);
+        lista_gamedata.AddRange(data.alimentos.listaAlimentosPro);
+        lista_gamedata.AddRange(data.alimentos.listaAlimentosUltra);
+        indices_usados = new int[lista_gamedata.Count];
+        //tem que transforma em array para copiar
+        System.Array.Copy(lista_gamedata.ToArray(), indices_usados, lista_gamedata.Count);
+
         //resetar o botao de continuar do inventario e tirar a tela do gerenciador
         if (contador_de_rodadas != 0)
         {
