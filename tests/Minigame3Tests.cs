@@ -16,6 +16,11 @@ public class Minigame3Tests
         j.Fazer("key " + (esquerda == certo ? "LeftArrow" : "RightArrow"), "");
     }
 
+    /// <summary>How many handlers a click on the screen's button runs.</summary>
+    static int Ouvintes(UnityEngine.GameObject tela) => ((System.Collections.IList)typeof(UnityEngine.Events.UnityEvent)
+        .GetField("ouvintes", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+        .GetValue(tela.GetComponentInChildren<UnityEngine.UI.Button>().onClick)).Count;
+
     /// <summary>Plays the ten foods, the first ones right, then opens the feedback screen.</summary>
     static void Jogar(Jogo j, int acertos)
     {
@@ -39,8 +44,12 @@ public class Minigame3Tests
             Responder(j, false);
             Assert.Contains("resposta: Ooops!!!. O alimento " + alimento + " pertence ao grupo de " + grupo + "!!!", j.Tela());
             Assert.Equal(0, c.pontos);
+            j.Fazer("", "");
+            Assert.Equal(1, Ouvintes(c.TelaE)); // the screen open for frames holds its button's handler once
             j.Fazer("click continuar");
             Responder(j, true);
+            j.Fazer("", "");
+            Assert.Equal(1, Ouvintes(c.TelaC));
             Assert.Contains("resposta: Parabéns!!!. O alimento " + c.nome_alimento + " pertence ao grupo de " + c.grupo_alimentar + "!!!", j.Tela());
             Assert.Equal(7, c.pontos);
             j.Fazer("key Space", "wait 10.5");
@@ -56,7 +65,9 @@ public class Minigame3Tests
             Assert.Equal("4", csv[3].Split(';')[0]);
 
             Assert.Equal("info: Parabéns você conquistou o item  Pó Mágico\n[continuar]\n", j.Tela().Replace("\r", ""));
-            j.Fazer("key Space", "");
+            Assert.Equal(1, Ouvintes(c.TelaInventario));
+            j.Fazer("key Space", "", "");
+            Assert.Equal(1, Ouvintes(Jogo.Achar<FeedBackMG3>().gameObject));
             string tela = j.Tela();
             foreach (string linha in new[] { "nivel: Nível: Básico", "total_erros: Total de Erros: 1", "total_tempo: Total de Tempo: 100 s.",
                 "inventario: Inventario: Conquistou o item Pó Mágico !", "pontos: Pontos: 56", "bonustext: Bonus: não conquistou!",
@@ -81,6 +92,7 @@ public class Minigame3Tests
             j.Fazer("", "click botao_continuar", "click fase_3", "click escolha_mg3_basico");
             Assert.Equal("mg3", j.Cena);
             Assert.Matches("alimento: \\w", j.Tela());
+            Assert.Same(Jogo.Achar<gameData>(), AlimentoInfo.dados); // not a duplicate that removed itself
         }
     }
 
@@ -118,6 +130,25 @@ public class Minigame3Tests
                 for (int np = 0; np < 3; np++)
                     Assert.All(niveis[np], i => Assert.Equal(np.ToString(), sorteio.csvAlimentos.Find_item(i.ToString()).np));
             }
+        }
+    }
+
+    [Fact]
+    public void Ciclo_2_joga_os_15_alimentos_sorteados()
+    {
+        using (var j = new Jogo("escolha_basico_3"))
+        {
+            System.Action mg3 = UnityEngine.StandIn.Player.Layouts["mg3"];
+            UnityEngine.StandIn.Player.Layouts["mg3"] = () => { mg3(); Jogo.Achar<Controladormg3>().ciclo = "2"; }; // an intermediate level's scene
+            try
+            {
+                Jogo.Achar<mg3Alimentos>().ciclo = "2";
+                j.Fazer("", "click escolha_mg3_basico");
+                Assert.Contains("rodadas: 15", j.Tela());
+                for (int n = 0; n < 15; n++) { Responder(j, true); j.Fazer("click continuar", ""); }
+                Assert.Contains("info: Parabéns", j.Tela());
+            }
+            finally { UnityEngine.StandIn.Player.Layouts["mg3"] = mg3; }
         }
     }
 
