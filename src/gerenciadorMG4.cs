@@ -194,7 +194,7 @@ public class gerenciadorMG4 : MonoBehaviour
 
     public List<int> Shuffle(List<int> list)
     {
-        RNGCryptoServiceProvider rnd = new RNGCryptoServiceProvider();
+        using RNGCryptoServiceProvider rnd = new RNGCryptoServiceProvider();
         int n = list.Count;
         while (n > 1)
         {
