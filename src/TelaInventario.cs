@@ -123,9 +123,6 @@ public class TelaInventario : MonoBehaviour
     void sair()
     {
         sairTela = true;
-        // No minigame 2 não há Score: o GerenciadorMG2 abre a tela de feedback, que carrega a cena de escolha
-        if (score == null)
-            return;
         if (dados.geral.fase == 1)
         {
             dados.nivel = score.nivel;
@@ -174,6 +171,7 @@ public class TelaInventario : MonoBehaviour
             dados.pulo = "" + score.GetTempoNaoUtilizado();
             Destroy(maincamera);
             UnityEngine.SceneManagement.SceneManager.LoadScene("feedback1");
+            return;
         }
         
         if (dados.geral.fase == 2)

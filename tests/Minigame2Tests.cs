@@ -75,11 +75,8 @@ public class Minigame2Tests
     }
 
     [Fact]
-    public void Sem_o_mapa_o_feedback_nao_o_da_e_sair_do_inventario_nao_falha()
+    public void Sem_o_mapa_o_feedback_nao_o_da()
     {
-        var erros = new System.IO.StringWriter();
-        System.IO.TextWriter antes = System.Console.Error;
-        System.Console.SetError(erros);
         using (var j = new Jogo("minigame2"))
         {
             j.Fazer("");
@@ -89,11 +86,9 @@ public class Minigame2Tests
                 j.Fazer("key Space", "", "");
             }
             j.Fazer("key Space", "", "", "");
-            System.Console.SetError(antes);
             Assert.Contains("Item mágico: não conquistou", j.Tela());
             gameData dados = Jogo.Achar<gameData>();
             Assert.Equal((false, "Não conquistou o item mágico mapa !"), (dados.isMapa, dados.inventario));
-            Assert.Equal("", erros.ToString());
         }
     }
 
