@@ -550,7 +550,7 @@ public class Player1 : MonoBehaviour
             //PLATARFORMA 1
             /*Log PLATAFORMA 1*/
             log.addLog(new LogPlatRow(data,
-                                      -5,
+                                      -4,
                                       In,
                                       Pro,
                                       Ultra,
