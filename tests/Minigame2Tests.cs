@@ -56,20 +56,26 @@ public class Minigame2Tests
         }
     }
 
+    /// <summary>Answers the ten questions all right or all wrong and goes on to the feedback screen.</summary>
+    static gameData Jogar(Jogo j, bool certo)
+    {
+        j.Fazer("");
+        for (int i = 0; i < 10; i++)
+        {
+            Responder(j, certo);
+            j.Fazer("key Space", "", "");
+        }
+        j.Fazer("key Space", "", "", "");
+        return Jogo.Achar<gameData>();
+    }
+
     [Fact]
     public void Bonus_so_quando_todas_certas()
     {
         using (var j = new Jogo("minigame2"))
         {
-            j.Fazer("");
-            for (int i = 0; i < 10; i++)
-            {
-                Responder(j, true);
-                j.Fazer("key Space", "", "");
-            }
-            j.Fazer("key Space", "", "", "");
+            gameData dados = Jogar(j, true);
             Assert.Contains("Bonus: 100 / Pontuação: 70 / Total: 170", j.Tela());
-            gameData dados = Jogo.Achar<gameData>();
             Assert.Equal(("170", "100", true), (dados.total_pontos, dados.bonus, dados.isBonus));
         }
     }
@@ -79,15 +85,8 @@ public class Minigame2Tests
     {
         using (var j = new Jogo("minigame2"))
         {
-            j.Fazer("");
-            for (int i = 0; i < 10; i++)
-            {
-                Responder(j, false);
-                j.Fazer("key Space", "", "");
-            }
-            j.Fazer("key Space", "", "", "");
+            gameData dados = Jogar(j, false);
             Assert.Contains("Item mágico: não conquistou", j.Tela());
-            gameData dados = Jogo.Achar<gameData>();
             Assert.Equal((false, "Não conquistou o item mágico mapa !"), (dados.isMapa, dados.inventario));
         }
     }
