@@ -77,8 +77,7 @@ public static class AlimentoInfo
 	public static Row valueOf( int find )
 	{
 		// find is a zero-based position in file order, not a value from the item column.
-		Row rowResult = rowList[ find ];
-		return rowResult;
+		return rowList[ find ];
 	}
 
 	public static int totalAlimentos;

@@ -57,8 +57,7 @@ public class CheackPoint : MonoBehaviour
     {
         string chars = File.ReadAllText(filepath);
         Debug.Log("aux :" + chars);
-        char[] arr = new char[10];
-        arr = chars.ToCharArray();
+        char[] arr = chars.ToCharArray();
         chars = string.Empty;
         // j counts the flags seen so far, so id_fase sets the phase's own slot. From "0,0,0,0,0",
         // editFile(2) gives "0,1,0,0,0", and calling editFile(2) again leaves it so.
@@ -82,7 +81,7 @@ public class CheackPoint : MonoBehaviour
 
     public string readFile()
     {
-        return File.ReadAllText(filepath).ToString();
+        return File.ReadAllText(filepath);
     }
 
     public bool ExisteArquivo()

@@ -113,7 +113,7 @@ public class ControleInicio_ok_26_03_2017 : MonoBehaviour
     public GameObject CriaTela(GameObject nome)
     {
         // Cria a tela com nome definido (nome)
-        tela = GameObject.Instantiate(nome) as GameObject;
+        tela = GameObject.Instantiate(nome);
 
         return tela;
     }

@@ -141,7 +141,7 @@ public class ControleIniciov3 : MonoBehaviour
     public GameObject CriaTela(GameObject nome)
     {
         // Cria a tela com nome definido (nome)
-        tela = GameObject.Instantiate(nome) as GameObject;
+        tela = GameObject.Instantiate(nome);
 
         return tela;
     }

@@ -66,8 +66,7 @@ public class Controle_fases : MonoBehaviour
         // Needs the CheackPoint reference to be assigned and its save file to exist, because
         // readFile reads the file directly.
         string analisecheackpoin = CheackPoint.readFile();
-        char[] analisecheackpoints = new char[10];
-        analisecheackpoints = analisecheackpoin.ToCharArray();
+        char[] analisecheackpoints = analisecheackpoin.ToCharArray();
         int j = 0;
         for (int i = 0; i < analisecheackpoints.Length; i++)
         {

@@ -33,7 +33,7 @@ public class EscapeTimer : MonoBehaviour
         Destroy(this.gameObject);
 
         // Cria a tela com nome definido (nome)
-        tela = GameObject.Instantiate(nome) as GameObject;
+        tela = GameObject.Instantiate(nome);
 
 
         return tela;

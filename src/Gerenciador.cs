@@ -141,9 +141,7 @@ public class Gerenciador : MonoBehaviour
 
     public int GetItemNumberByIndex(int index)
     {
-        int item = matriz_itens_escolhidos[index];
-
-        return item;
+        return matriz_itens_escolhidos[index];
     }
 
     public int GetAlimNumber(int index)
@@ -157,17 +155,13 @@ public class Gerenciador : MonoBehaviour
         int item = GetItemNumberByIndex(index);
 
 
-        string nome = AlimentoInfo.valueOf(item - 1).nome;
-
-        return nome;
+        return AlimentoInfo.valueOf(item - 1).nome;
     }
 
     public string GetNomeByItem(int item)
     {
         
-        string nome = AlimentoInfo.valueOf(item - 1).nome;
-
-        return nome;
+        return AlimentoInfo.valueOf(item - 1).nome;
     }
 
     //Pega o nivel de processamento do item atual
@@ -344,7 +338,7 @@ public class Gerenciador : MonoBehaviour
     // o objeto tela e retorna a tela.
     public GameObject CriaTela(GameObject nome)
     {
-        tela = GameObject.Instantiate(nome) as GameObject;
+        tela = GameObject.Instantiate(nome);
         return tela;
     }
 

@@ -217,7 +217,7 @@ public class GerenciadorMG2 : MonoBehaviour {
 			break;
 			
 			case("Inventario"):
-				bool passouFase = (float)log.totalAcertos/max_alim >= 0.7f ? true : false;
+				bool passouFase = (float)log.totalAcertos/max_alim >= 0.7f;
 				if(!canvasTelaInventario.activeInHierarchy && !telaInventario.sairTela){
 					canvasTelaInventario.SetActive(true);
 					telaInventario.passouFase = passouFase;

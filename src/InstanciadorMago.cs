@@ -104,7 +104,7 @@ public class InstanciadorMago : MonoBehaviour
         {
             // The index lies in [valorMinimoRandom, Count - 1] because integer Range excludes its
             // maximum, so lista_boa needs more entries than valorMinimoRandom.
-            indiceRandomicoBom = (int)UnityEngine.Random.Range(valorMinimoRandom, lista_boa.Count);
+            indiceRandomicoBom = UnityEngine.Random.Range(valorMinimoRandom, lista_boa.Count);
 
             Debug.Log("indiceRamdomBom vale:" + indiceRandomicoBom);
             Debug.Log("o tipo de indiceRandomBom vale:" + indiceRandomicoBom.GetType());

@@ -70,16 +70,14 @@ public class Menu: MonoBehaviour
         if (this.gameObject.name == "TelaPGAlimentos")
         {
             //Deixa o dropdown de processo com o mesmo nome do script do que o botao que leva somente a descrição
-            Dropdown processo_dd = dropdown_process;
             string dp = "DropDownProcess";
             this.gameObject.GetComponentInChildren<Dropdown>().name = dp;
-            processo_dd.name = dp;
+            dropdown_process.name = dp;
 
             //Deixa o dropdown de grupos com o mesmo nome do script do que o botao que leva descrição+exemplos
-            Dropdown grupos_dd = dropdown_grupos;
             string dg = "DropDownGrupos";
             this.gameObject.GetComponentInChildren<Dropdown>().name = dg;
-            grupos_dd.name = dg;
+            dropdown_grupos.name = dg;
         }
 
 	}

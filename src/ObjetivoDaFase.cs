@@ -51,8 +51,7 @@ public class ObjetivoDaFase : MonoBehaviour
         if (nome_plat.Equals("plat1"))
         {
 
-            string texto_vitoria = string.Empty;
-            texto_vitoria = "           Condição de vitória:\n\n" +
+            string texto_vitoria = "           Condição de vitória:\n\n" +
                 "1)Colete 15 IN\n" +
                 "2)Colete 5 PRO\n" +
                 "3)Mantenha Status no verde" +

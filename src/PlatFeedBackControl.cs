@@ -110,7 +110,7 @@ public class PlatFeedBackControl : MonoBehaviour
         versaoBeta = false;
         fase_atual = dados.geral.fase;
         // Only 0 counts as a fail; the -1 default in LogPlat1 counts as a pass.
-        passouFase = log.passouFase == 0 ? false : true;
+        passouFase = log.passouFase != 0;
 
         initTelaDesempenho();
 

@@ -234,10 +234,8 @@ Por isso também eu desconsidero a variável erros e acresço a variável omissa
 
     public float GetTempoNaoUtilizado()
     {
-        float tempo_n_usado = 0;
         // Time left from the phase budget: 210 total minus 150 used gives 60.
-        tempo_n_usado = tempo_total_maximo - GetTempoUtilizado();
-        return tempo_n_usado;
+        return tempo_total_maximo - GetTempoUtilizado();
     }
 
     public string GetInventario()

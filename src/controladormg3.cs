@@ -400,7 +400,7 @@ public class Controladormg3 : MonoBehaviour
 
         }
         string[] pergunta = { (contador_de_rodadas).ToString(), "nome", "idade", "mg3", "Basico", (DateTime.Now).ToString("MM\\/dd\\/yyyy h\\:mm tt"),
-        grupo_alimentar, nome_alimento, ( gp).ToString(), resposta.ToString(), gerenciador.pontos.ToString(), gerenciador.tempo_usado.ToString()};
+        grupo_alimentar, nome_alimento, gp, resposta.ToString(), gerenciador.pontos.ToString(), gerenciador.tempo_usado.ToString()};
         output.AppendLine(string.Join(delimiter, pergunta)); //coloca a pergunta
         File.AppendAllText(filePath, output.ToString()); //cria o arquivo csv
 

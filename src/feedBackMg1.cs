@@ -123,7 +123,7 @@ public class FeedBackMg1 : MonoBehaviour
         Destroy(this.gameObject);
 
         // Cria a tela com nome definido (nome), remove a antiga, coloca a nova.
-        tela = GameObject.Instantiate(nome) as GameObject;
+        tela = GameObject.Instantiate(nome);
 
         return tela;
     }

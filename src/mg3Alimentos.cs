@@ -106,7 +106,7 @@ public class mg3Alimentos : MonoBehaviour
                         if (indice != usados_taxa_pro[j] && usados_taxa_pro.Contains(indice) == false &&
                             contador_taxa_pro != 3)
                         {
-                            indices_usados[sorteio] = indice; ;
+                            indices_usados[sorteio] = indice;
                             usados_taxa_pro[contador_taxa_pro] = indice;
                             contador_taxa_pro += 1;
                             sorteio += 1;
@@ -122,7 +122,7 @@ public class mg3Alimentos : MonoBehaviour
                         if (indice != usados_taxa_ultra[k] && usados_taxa_ultra.Contains(indice) == false &&
                             contador_taxa_ultra != 3)
                         {
-                            indices_usados[sorteio] = indice; ;
+                            indices_usados[sorteio] = indice;
                             usados_taxa_ultra[contador_taxa_ultra] = indice;
                             contador_taxa_ultra += 1;
                             sorteio += 1;
@@ -195,7 +195,7 @@ public class mg3Alimentos : MonoBehaviour
                         if (indice != usados_taxa_ultra[k] && usados_taxa_ultra.Contains(indice) == false &&
                             contador_taxa_ultra != 4)
                         {
-                            indices_usados[sorteio] = indice; ;
+                            indices_usados[sorteio] = indice;
                             usados_taxa_ultra[contador_taxa_ultra] = indice;
                             contador_taxa_ultra += 1;
                             sorteio += 1;
@@ -269,7 +269,7 @@ public class mg3Alimentos : MonoBehaviour
                         if (indice != usados_taxa_ultra[k] && usados_taxa_ultra.Contains(indice) == false &&
                             contador_taxa_ultra != 6)
                         {
-                            indices_usados[sorteio] = indice; ;
+                            indices_usados[sorteio] = indice;
                             usados_taxa_ultra[contador_taxa_ultra] = indice;
                             contador_taxa_ultra += 1;
                             sorteio += 1;
