@@ -65,8 +65,8 @@ public class Controle_fases : MonoBehaviour
     {
         // Needs the CheackPoint reference to be assigned and its save file to exist, because
         // readFile reads the file directly.
-        string analisecheackpoin = CheackPoint.readFile();
-        char[] analisecheackpoints = analisecheackpoin.ToCharArray();
+        string salvo = CheackPoint.readFile();
+        char[] analisecheackpoints = salvo.ToCharArray();
         int j = 0;
         for (int i = 0; i < analisecheackpoints.Length; i++)
         {

@@ -54,9 +54,9 @@ public class FeedBackMg4 : MonoBehaviour
         }
        
        
-        int aux_lent = (controle.contadorAcertos);
-        int aux_velo = aux_lent / 4;
-        txtAux += "Acertou " + aux_lent + " Alimentos, sua\nvelocidade máxima é " + aux_velo + ".\n";
+        int acertos = controle.contadorAcertos;
+        int velocidade = acertos / 4;
+        txtAux += "Acertou " + acertos + " Alimentos, sua\nvelocidade máxima é " + velocidade + ".\n";
         infotxt.text = txtAux;
     }
 

@@ -241,10 +241,10 @@ public class GerenciadorMG2 : MonoBehaviour {
     	{
         
         //variavel de controle de sorteio
-        bool[] menu = new bool[AlimentoInfo.totalAlimentos+1];
+        bool[] marcado = new bool[AlimentoInfo.totalAlimentos+1];
         for (int i = 0; i < AlimentoInfo.totalAlimentos+1; i++)
         {
-            menu[i] = false;
+            marcado[i] = false;
         }
 
 		
@@ -285,7 +285,7 @@ public class GerenciadorMG2 : MonoBehaviour {
                 alimentoCorreto = Random.Range(1, AlimentoInfo.totalAlimentos + 1);
 
 				//se o alimento sorteado já foi registrado, vou sortear de novo
-                if (menu[alimentoCorreto] == true)
+                if (marcado[alimentoCorreto] == true)
                 {
                     selecionado = false;
                 }
@@ -305,7 +305,7 @@ public class GerenciadorMG2 : MonoBehaviour {
 							alimentoIncorreto = Random.Range(1, AlimentoInfo.totalAlimentos + 1);
 							tipoAlimentoIncorreto = AlimentoInfo.valueOf(alimentoIncorreto - 1).np;
 							
-						}while ((menu[alimentoIncorreto] == true) || (tipoAlimentoCorreto == tipoAlimentoIncorreto));
+						}while ((marcado[alimentoIncorreto] == true) || (tipoAlimentoCorreto == tipoAlimentoIncorreto));
 						//seu for diferente do que já foi escolhida ou se os alimentos forem de mesma natureza, sorteia outro
 					}
 					
@@ -319,8 +319,8 @@ public class GerenciadorMG2 : MonoBehaviour {
             }while(!selecionado);
 			// while que enquanto não for setado a var selecionado como true, o algoritmo não vai parar de sortear, e reestruturar os alimentos
 			
-			menu[alimentoCorreto] = true;
-            menu[alimentoIncorreto] = true;
+			marcado[alimentoCorreto] = true;
+            marcado[alimentoIncorreto] = true;
 			
 			string info = (tipoAlimentoCorreto > tipoAlimentoIncorreto) ? "mais" : "menos";
 
@@ -366,7 +366,7 @@ public class GerenciadorMG2 : MonoBehaviour {
             Debug.Log("-----------------------------------------------------");
 
         }
-        menu = null;
+        marcado = null;
 		
 	}
 }

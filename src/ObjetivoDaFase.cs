@@ -11,7 +11,7 @@ public class ObjetivoDaFase : MonoBehaviour
     public Text text;
 
     private string aux_string;
-    private Scene this_scane;
+    private Scene cena_atual;
     // Start is called before the first frame update
     void Start()
     {
@@ -19,7 +19,7 @@ public class ObjetivoDaFase : MonoBehaviour
     }
     void Awake()
     {
-        this_scane = SceneManager.GetActiveScene();
+        cena_atual = SceneManager.GetActiveScene();
         player = GameObject.FindGameObjectWithTag("Player");
         bruxa = GameObject.FindGameObjectWithTag("Bruxa");
         mago = GameObject.FindGameObjectWithTag("Mago");

@@ -652,9 +652,9 @@ public class Player1 : MonoBehaviour
             if(!portaAberta)
             { 
                 colisor.gameObject.GetComponent<porta>().aberta = true;
-                Collider2D renderer = porta.GetComponent<Collider2D>();
+                Collider2D colisorPorta = porta.GetComponent<Collider2D>();
 
-                renderer.offset = new Vector2(0.5f, 0.0f);
+                colisorPorta.offset = new Vector2(0.5f, 0.0f);
 
                 portaAberta = true;
             }

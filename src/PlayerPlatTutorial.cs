@@ -246,13 +246,13 @@ public class PlayerPlatTutorial : MonoBehaviour
 
             int item = alimento.GetItem()-1;
 
-            int[] dificuldade = { 10, 3, 0 };
+            int[] pontoAlimento = { 10, 3, 0 };
             int[] estadoDaColeta = { 5, 7, 1 }; // a placa em que cada nivel e coletado, como no switch abaixo
 
             int nivelProcessamento = AlimentoInfo.valueOf(item).np;
 
             if (controle.estado == estadoDaColeta[nivelProcessamento])
-                pontuacao += dificuldade[nivelProcessamento];
+                pontuacao += pontoAlimento[nivelProcessamento];
             texto_score.text = pontuacao.ToString();
 
             Debug.Log("nivelProcessamento " + nivelProcessamento);

@@ -46,9 +46,9 @@ public class TelaInventario : MonoBehaviour
         txtInfo.text = (passouFase == true) ? "Parabéns você conquistou o item " + nomeItens[fase] + " !!" : "Ops, você não conquistou o item " + nomeItens[fase] + " !!";
 
         // Deixa o item maior quando for a tela de inventario
-        float posix = itensMagicos[fase].transform.localScale.x;
-        float posiy = itensMagicos[fase].transform.localScale.y;
-        itensMagicos[fase].transform.localScale = new Vector2(posix * 1.5F, posiy * 1.5F);
+        float escalaX = itensMagicos[fase].transform.localScale.x;
+        float escalaY = itensMagicos[fase].transform.localScale.y;
+        itensMagicos[fase].transform.localScale = new Vector2(escalaX * 1.5F, escalaY * 1.5F);
 
         if (passouFase == false)
         {

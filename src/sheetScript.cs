@@ -51,9 +51,9 @@ public class sheetScript : MonoBehaviour
     public UIElementDragger getSheetItem()
     {
         List<RaycastResult> raycastResults = new List<RaycastResult>();
-        PointerEventData taco = new PointerEventData(EventSystem.current);
-        taco.position = transform.position;
-        EventSystem.current.RaycastAll(taco, raycastResults);
+        PointerEventData pointer = new PointerEventData(EventSystem.current);
+        pointer.position = transform.position;
+        EventSystem.current.RaycastAll(pointer, raycastResults);
         if (raycastResults.Count > 0)
         {
             foreach (RaycastResult i in raycastResults)
