@@ -43,13 +43,13 @@ public class Player1 : MonoBehaviour
     public float pulando;
     public float parado;
 
-    // C - 2 Tipos de alimentos
+    // Tipos de alimentos
     public int In;
     public int Pro;
     public int Ultra;
     public int item_alimento;
 
-    // C - 3 Texto para os medidores de qnt
+    // Texto para os medidores de qnt
     public Text texto_agua;
     public Text texto_sal;
     public Text texto_acucar;
@@ -59,16 +59,16 @@ public class Player1 : MonoBehaviour
     public Text texto_pro;
     public Text texto_ultra;
 
-    //e - coletou item
+    //coletou item
     public Text texto_alimentos;
     public Text texto_tempo;
     public Text texto_score;
 
-    //t - sortear alimento
+    //sortear alimento
     public List<int> matriz_itens_escolhidos;
     public int[] pontoAlimento = { 10, 3, 0 };
 
-    //e & t- coletou item + sortear alimento
+    //coletou item + sortear alimento
     public int pontuacaoToWin = -1;
     public float intervaloToWin = 200f;
 
@@ -182,7 +182,7 @@ public class Player1 : MonoBehaviour
         GOmago = GameObject.FindGameObjectWithTag("Mago");
         GObruxa = GameObject.FindGameObjectWithTag("Bruxa");
 
-        // C - Exibe inicializa pontuacao do contador
+        // Exibe inicializa pontuacao do contador
         texto_score.text = dados.geral.pontuacao.ToString();
         fase = dados.geral.fase;
         //Vai buscar em gamedata a velocidade
@@ -218,10 +218,10 @@ public class Player1 : MonoBehaviour
             force = force_padrao;
         }
 
-        // t - 2 e a s porta do mirigdus agora esperando pelas condicoes
+        // as portas do mirigdus agora esperando pelas condicoes
         // para se abrirem
 
-        // t - 3 Possiveis itens a serem coletados
+        // Possiveis itens a serem coletados
         matriz_itens_escolhidos.AddRange(dados.alimentos.listaAlimentosIn);
         matriz_itens_escolhidos.AddRange(dados.alimentos.listaAlimentosPro);
         matriz_itens_escolhidos.AddRange(dados.alimentos.listaAlimentosUltra);
@@ -245,15 +245,15 @@ public class Player1 : MonoBehaviour
         cron = cron - Time.deltaTime;
 
         checkInstaciarDiabete();
-        // C - Formula para calcular percentual de alimentos coletados
+        // Formula para calcular percentual de alimentos coletados
         numeradorPercentualColeta = minIn * In + minPro * Pro - maxUltra * Ultra;
         denominadorPercentualColeta = minIn * dados.geral.totalIn + minPro * dados.geral.totalPro +
             maxUltra * dados.geral.totalUltra;
 
-        // C - se denominador e zero, jogador nao coletou nenhum alimento
+        // se denominador e zero, jogador nao coletou nenhum alimento
         if (denominadorPercentualColeta == 0)
         {
-            // C - para evitar denominador com valor 0, utilizaremos 1
+            // para evitar denominador com valor 0, utilizaremos 1
             denominadorPercentualColeta = 1;
         }
         percentualColetaAlimentos = numeradorPercentualColeta / denominadorPercentualColeta;
@@ -327,7 +327,7 @@ public class Player1 : MonoBehaviour
         isGrounded = Physics2D.OverlapCircle(localColisao, raio, plataforma);
     }
 
-    // t - desenha um circulo ao redor do personagem principal
+    // desenha um circulo ao redor do personagem principal
     void OnDrawGizmos()
     {
         Gizmos.color = debugCorColisao;
@@ -622,7 +622,7 @@ public class Player1 : MonoBehaviour
                     break;
             }
 
-            //t - incrementa as variaveis e as exibe quanto toca no alimento
+            //incrementa as variaveis e as exibe quanto toca no alimento
             string data = System.DateTime.Now.ToString("dd-MM-yyyy HH:mm:ss");
             
                 /*Log PLATAFORMA 1*/
