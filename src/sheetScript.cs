@@ -58,7 +58,7 @@ public class sheetScript : MonoBehaviour
         {
             foreach (RaycastResult i in raycastResults)
             {
-                if (i.gameObject.tag == "UIDraggable" && !i.gameObject.GetComponent<UIElementDragger>().getDraggingStatus())
+                if (i.gameObject.tag == UIElementDragger.DRAGABLE_TAG && !i.gameObject.GetComponent<UIElementDragger>().getDraggingStatus())
                 {
                     return i.gameObject.GetComponent<UIElementDragger>();
                 }
