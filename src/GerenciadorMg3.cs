@@ -35,7 +35,7 @@ public class GerenciadorMg3 : MonoBehaviour
         indices_usados = new int[20];
     }
 
-    public void onEnable()
+    public void OnEnable()
     {
 
     }

@@ -12,7 +12,7 @@ public class TelaInventarioMG3 : MonoBehaviour
     public Text texto_info;
     public Button botao_continua;
 
-    private void onEnable()
+    private void OnEnable()
     {
 
     }

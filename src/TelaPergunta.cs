@@ -37,7 +37,7 @@ public class TelaPergunta : MonoBehaviour
 	public float tempo;
 	public float maxTempo;
 
-	//toda vez que o canvas seja instanciado pelo gerenciadorMG2, sera chamado o metodo onEnnable
+	//toda vez que o canvas seja instanciado pelo gerenciadorMG2, sera chamado o metodo OnEnable
 	private void OnEnable()
 	{
 		dados = FindObjectOfType<gameData>();

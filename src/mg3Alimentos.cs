@@ -38,7 +38,7 @@ public class mg3Alimentos : MonoBehaviour
         csvAlimentos = GetComponentInChildren<LeAlimentosCSV2>();
     } 
 
-    void onEnable()
+    void OnEnable()
     {
         //PEGA A QUANTIDADE DE ALIMENTOS QUE EXISTE
         total_de_alimentos = csvAlimentos.NumRows();
